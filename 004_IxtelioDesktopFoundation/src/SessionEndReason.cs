@@ -1,0 +1,9 @@
+namespace Ixtelio.Desktop.Foundation;
+
+/// <summary>
+/// Why a session ended; TokenRefused is the only reason defined.
+/// </summary>
+public enum SessionEndReason
+{
+    TokenRefused,
+}

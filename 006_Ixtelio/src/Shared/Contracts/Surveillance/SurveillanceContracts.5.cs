@@ -1,0 +1,32 @@
+using System.Text.Json.Serialization;
+namespace Ixtelio.Shared.Contracts.Surveillance;
+public sealed record PendingSessionResponse(
+    [property: JsonPropertyName("sessionId")] Guid SessionId,
+    [property: JsonPropertyName("kind")] string Kind,
+    [property: JsonPropertyName("endpointId")] Guid EndpointId,
+    [property: JsonPropertyName("endpointName")] string EndpointName,
+    [property: JsonPropertyName("requestedByUserId")] Guid? RequestedByUserId,
+    [property: JsonPropertyName("requestedByEmail")] string? RequestedByEmail,
+    [property: JsonPropertyName("requestedAtUtc")] DateTimeOffset RequestedAtUtc,
+    [property: JsonPropertyName("answerByUtc")] DateTimeOffset AnswerByUtc);
+public sealed record PermissionOption(
+    [property: JsonPropertyName("value")] string Value,
+    [property: JsonPropertyName("label")] string Label);
+public sealed record PhysicalAccessCataloguesResponse(
+    [property: JsonPropertyName("holderStates")] IReadOnlyList<string> HolderStates,
+    [property: JsonPropertyName("readerDirections")] IReadOnlyList<string> ReaderDirections,
+    [property: JsonPropertyName("antiPassbackModes")] IReadOnlyList<string> AntiPassbackModes);
+public sealed record PlanRequest(
+    [property: JsonPropertyName("tenantId")] Guid? TenantId,
+    [property: JsonPropertyName("itemKey")] string ItemKey,
+    [property: JsonPropertyName("amount")] double? Amount,
+    [property: JsonPropertyName("period")] string Period,
+    [property: JsonPropertyName("note")] string? Note);
+public sealed record PlaceCameraRequest(
+    [property: JsonPropertyName("endpointId")] Guid EndpointId,
+    [property: JsonPropertyName("locationNodeId")] Guid LocationNodeId,
+    [property: JsonPropertyName("mapId")] Guid? MapId,
+    [property: JsonPropertyName("positionX")] double? PositionX,
+    [property: JsonPropertyName("positionY")] double? PositionY,
+    [property: JsonPropertyName("rotationDegrees")] double? RotationDegrees,
+    [property: JsonPropertyName("installationPhotoAttachmentId")] Guid? InstallationPhotoAttachmentId);
