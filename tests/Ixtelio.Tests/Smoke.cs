@@ -1,0 +1,1 @@
+namespace Ixtelio.Tests; public class Smoke { [Xunit.Fact] public void Runs() { } }
