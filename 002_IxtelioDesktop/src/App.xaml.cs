@@ -90,7 +90,8 @@ public partial class App : global::Microsoft.UI.Xaml.Application
     {
         _lockShown = false;
         _shellDeactivatedAt = null;
-        _window?.Show(_shell!);
+        _applyLanguage = _shell!.ApplyLanguage;
+        _window?.Show(_shell);
     }
     /// <summary>
     /// Clears only the session. OnSessionChanged then returns to the sign-in, because _shellShown
@@ -108,7 +109,7 @@ public partial class App : global::Microsoft.UI.Xaml.Application
         // There is nothing to read before OnLaunched has built the API.
         if (_surveillance is null) return;
 
-        var lockResult = await _surveillance.ReadAppLockAsync();
+        var lockResult = await _surveillance.ReadAppLockAsync(CancellationToken.None);
         if (lockResult.Succeeded)
         {
             _appLockEnabled = lockResult.Value.Enabled;
@@ -160,7 +161,7 @@ public partial class App : global::Microsoft.UI.Xaml.Application
             _surveillance ?? throw new InvalidOperationException("The module API is not ready."),
             _strings,
             onUnlocked: ReturnFromLock,
-            onSignedOut: SignOutFromLock);
+            onSignOut: SignOutFromLock);
 
         // From here on, language changes reach the lock page.
         _applyLanguage = lockPage.ApplyLanguage;
@@ -272,8 +273,8 @@ public partial class App : global::Microsoft.UI.Xaml.Application
             _surveillance ?? throw new InvalidOperationException("The module API is not ready."),
             _session,
             _strings,
-            onSignedOut: () => _session.Clear(),
-            onThemeChanged: SetTheme,
+            signOut: () => _session.Clear(),
+            setTheme: SetTheme,
             getTheme: () => Theme);
         _applyLanguage = _shell.ApplyLanguage;
 
