@@ -97,7 +97,7 @@ internal sealed class DiagnosticIndexEntry
         var fingerprint = FingerprintOf(prefix);
         return new DiagnosticIndexEntry
         {
-            Key = fingerprint ?? CategoryOf(prefix) + ":" + MessageOf(prefix),
+            Key = fingerprint ?? CategoryOf(prefix) + ":" + MessageOf(RestOf(prefix) ?? prefix),
             Fingerprint = fingerprint,
             Prefix = prefix,
             ProducerFields = string.Join(";", attribution),

@@ -1,1 +1,0 @@
-namespace Ixtelio.Tests; public class Smoke { [Xunit.Fact] public void Runs() { } }
