@@ -84,4 +84,10 @@ public enum ApiFailureKind
     /// <summary>The call was cancelled, not failed. A superseded search, or the ten-minute abandonment of the
     /// verification model (plan §4 Stage 2 item 6).</summary>
     Cancelled,
+
+    /// <summary>The answer's status arrived but its body broke off while it was being read.</summary>
+    BodyStreamFailure,
+
+    /// <summary>The route did not answer the way its contract promises.</summary>
+    RouteMiscontract,
 }
