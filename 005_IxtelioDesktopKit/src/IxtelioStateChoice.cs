@@ -24,7 +24,7 @@ public static class IxtelioStateChoice
     /// <summary>The one place a recognised kind is asked whether it means "no reply".</summary>
     public static IxtelioStateKind Failure(bool online, ApiFailureKind kind)
     {
-        return Failure(online, kind == ApiFailureKind.Unreachable);
+        return Failure(online, kind == ApiFailureKind.Network);
     }
 
     /// <summary>

@@ -81,7 +81,7 @@ public sealed partial class IxtelioReadList : UserControl
             canRetry && StateView.RetryLabel.Length > 0);
         switch (entry)
         {
-            case IxtelioListEntry.Rows:
+            case IxtelioListEntry.Row:
                 return FocusFirstRow();
             case IxtelioListEntry.Search:
                 Search.FocusBox();
@@ -319,6 +319,8 @@ public sealed partial class IxtelioReadList : UserControl
         }
         if (rows)
         {
+            // Rows on screen are no failure state, so a later reconnect does not refetch them.
+            _shownKind = IxtelioStateKind.Empty;
             SyncVisible(visible);
             CountText.Text = string.Format(CultureInfo.CurrentCulture, texts.CountFormat, visible, _matches.Count);
             MoreButton.Content = texts.MoreLabel;
@@ -467,13 +469,13 @@ public sealed partial class IxtelioReadList : UserControl
         DependencyObject? focused = root is null ? null : FocusManager.GetFocusedElement(root) as DependencyObject;
         // Shift+Tab from a part inside a row leaves through the platform's own order, back onto
         // the row.
-        if (key == IxtelioListKey.TabBack && focused != container)
+        if (key == IxtelioListKey.ShiftTab && focused != container)
         {
             return true;
         }
         // Tab on the row itself goes into the row's parts when it has any; otherwise the walk
         // handles it.
-        return key == IxtelioListKey.TabForward && focused == container && HasFocusableChild(container);
+        return key == IxtelioListKey.Tab && focused == container && HasFocusableChild(container);
     }
 
     /// <summary>Enter or Space on the row itself. Only on the container: from inside a row the
@@ -495,12 +497,12 @@ public sealed partial class IxtelioReadList : UserControl
 
     private static IxtelioListKey KeyOf(KeyRoutedEventArgs e) => e.Key switch
     {
-        VirtualKey.Tab => ShiftDown() ? IxtelioListKey.TabBack : IxtelioListKey.TabForward,
+        VirtualKey.Tab => ShiftDown() ? IxtelioListKey.ShiftTab : IxtelioListKey.Tab,
         VirtualKey.Down => IxtelioListKey.Down,
         VirtualKey.Up => IxtelioListKey.Up,
-        VirtualKey.Enter => IxtelioListKey.Activate,
+        VirtualKey.Enter => IxtelioListKey.Enter,
         VirtualKey.Space => IxtelioListKey.Space,
-        _ => IxtelioListKey.None,
+        _ => IxtelioListKey.Other,
     };
 
     /// <summary>Focuses the row at that index, scrolling it in and creating its container first.

@@ -136,6 +136,8 @@ public sealed partial class IxtelioShell : UserControl
         // The drawer is hidden before the event is raised, so a handler that moves focus or
         // changes pages is not undone by the flyout closing afterwards.
         NavigationDrawer.Hide();
+        // The pane's selection and the window title follow the drawer's choice too.
+        SelectedId = id;
         DestinationSelected?.Invoke(this, id);
     }
 

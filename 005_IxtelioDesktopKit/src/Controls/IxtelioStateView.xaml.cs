@@ -45,7 +45,7 @@ public sealed partial class IxtelioStateView : UserControl
 
     /// <summary>
     /// Setting Icon does not call Apply, so visibility only follows a change to Kind or RetryLabel.
-    /// OfflineIcon is never given this name.
+    /// OfflineIcon keeps its own name.
     /// </summary>
     public string Icon { get => _icon; set { _icon = value; EmptyIcon.IconName = value; ErrorIcon.IconName = value; } }
 
@@ -103,7 +103,7 @@ public sealed partial class IxtelioStateView : UserControl
         Ring.IsActive = _kind == IxtelioStateKind.Loading;
 
         // A state icon shows only when its kind matches and an icon name is set; the offline icon
-        // needs no name.
+        // carries its own name.
         EmptyIcon.Visibility = _kind == IxtelioStateKind.Empty && _icon.Length > 0 ? Visibility.Visible : Visibility.Collapsed;
         ErrorIcon.Visibility = _kind == IxtelioStateKind.Error && _icon.Length > 0 ? Visibility.Visible : Visibility.Collapsed;
         OfflineIcon.Visibility = _kind == IxtelioStateKind.Offline ? Visibility.Visible : Visibility.Collapsed;

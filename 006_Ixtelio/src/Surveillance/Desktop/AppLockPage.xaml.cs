@@ -159,8 +159,8 @@ public sealed partial class AppLockPage : Page
    {
       string key = failure.Kind switch
       {
-         ApiFailureKind.Transport => "local_applock_unreachable",
-         ApiFailureKind.Authentication => "local_applock_signing_expired",
+         ApiFailureKind.Network => "local_applock_unreachable",
+         ApiFailureKind.Unauthorized => "local_applock_signing_expired",
          _ => "local_applock_refused",
       };
       ShowRefusal(key);

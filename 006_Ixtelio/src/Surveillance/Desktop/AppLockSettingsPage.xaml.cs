@@ -172,8 +172,8 @@ public sealed partial class AppLockSettingsPage : Page
       // Prefer the failure's own message; otherwise fall back to local wording chosen by its kind.
       string key = failure.Kind switch
       {
-         ApiFailureKind.Transport => "local_applock_unreachable",
-         ApiFailureKind.Authentication => "local_applock_signing_expired",
+         ApiFailureKind.Network => "local_applock_unreachable",
+         ApiFailureKind.Unauthorized => "local_applock_signing_expired",
          _ => "local_applock_refused",
       };
       // The service's message, when present, takes precedence over the local wording.

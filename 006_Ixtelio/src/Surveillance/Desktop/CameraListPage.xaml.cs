@@ -42,10 +42,10 @@ public static class CameraLabels
    /// </remarks>
    public static IxtelioTone Tone(string? value) => value switch
    {
-      "Online" => IxtelioTone.Accent,
-      "Retired" => IxtelioTone.Attention,
-      "Faulted" => IxtelioTone.Attention,
-      _ => IxtelioTone.Neutral,
+      "Online" => IxtelioTone.Ok,
+      "Retired" => IxtelioTone.Bad,
+      "Faulted" => IxtelioTone.Bad,
+      _ => IxtelioTone.Quiet,
    };
 }
 

@@ -208,9 +208,9 @@ public sealed partial class DeviceCameraPage : Page
         _state = state;
         StatusBar.Tone = state switch
         {
-            DeviceCameraState.Live => IxtelioTone.Success,
-            DeviceCameraState.Failed => IxtelioTone.Danger,
-            DeviceCameraState.NoCamera => IxtelioTone.Warning,
+            DeviceCameraState.Live => IxtelioTone.Ok,
+            DeviceCameraState.Failed => IxtelioTone.Bad,
+            DeviceCameraState.NoCamera => IxtelioTone.Warn,
             _ => IxtelioTone.Info,
         };
         StatusBar.Message = _strings.Get(DeviceCameraChoices.StatusKey(state));

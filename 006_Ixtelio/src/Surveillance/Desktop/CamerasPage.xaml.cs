@@ -64,7 +64,7 @@ public sealed partial class CamerasPage : IxtelioReadPage
         {
             ReadList.ShowRows(Views());
             if (_failureKind is not null)
-                ReadList.ShowNotice(_strings.Get("state_offline_title"), StaleMessage(), IxtelioTone.Warning);
+                ReadList.ShowNotice(_strings.Get("state_offline_title"), StaleMessage(), IxtelioTone.Warn);
         }
         else
         {
@@ -98,8 +98,8 @@ public sealed partial class CamerasPage : IxtelioReadPage
         {
             // A sign-in the host still requires shows nothing here; any
             // other failure shows its message.
-            if (listed.Failure?.Kind != ApiFailureKind.AuthRequired)
-                ShowNotice(ReadFailureText.WriteMessage(listed.Failure, _strings, "local_camera_forbidden_write"), IxtelioTone.Danger);
+            if (listed.Failure?.Kind != ApiFailureKind.Unauthorized)
+                ShowNotice(ReadFailureText.WriteMessage(listed.Failure, _strings, "local_camera_forbidden_write"), IxtelioTone.Bad);
             return;
         }
         await RegisterCameraAsync(listed.Value!);
@@ -128,9 +128,9 @@ public sealed partial class CamerasPage : IxtelioReadPage
             },
         }.ShowAsync();
         // A success notice and reload follow only a Closed outcome.
-        if (saved == IxtelioDialogOutcome.Closed)
+        if (saved == IxtelioDialogOutcome.Succeeded)
         {
-            ShowNotice(_strings.Format("local_camera_registered", form.CameraName), IxtelioTone.Success);
+            ShowNotice(_strings.Format("local_camera_registered", form.CameraName), IxtelioTone.Ok);
             await LoadAsync();
         }
     }
@@ -156,9 +156,9 @@ public sealed partial class CamerasPage : IxtelioReadPage
                     : IxtelioDialogResult.Refused(ReadFailureText.WriteMessage(result.Failure, _strings, "local_camera_forbidden_write"));
             },
         }.ShowAsync();
-        if (outcome == IxtelioDialogOutcome.Closed)
+        if (outcome == IxtelioDialogOutcome.Succeeded)
         {
-            ShowNotice(_strings.Format("local_camera_retired", row.Name), IxtelioTone.Success);
+            ShowNotice(_strings.Format("local_camera_retired", row.Name), IxtelioTone.Ok);
             await LoadAsync();
         }
     }
@@ -207,7 +207,7 @@ public sealed partial class CamerasPage : IxtelioReadPage
             ReadList.ClearNotice();
             ReadList.ShowRows(Views());
         }
-        else if (result.Failure?.Kind is ApiFailureKind.AuthRequired or ApiFailureKind.RouteMiscontract)
+        else if (result.Failure?.Kind is ApiFailureKind.Unauthorized or ApiFailureKind.RouteMiscontract)
         {
             // Re-probe/sign-in did not replay: leave the page as is.
         }
@@ -220,7 +220,7 @@ public sealed partial class CamerasPage : IxtelioReadPage
             // Earlier rows stay on screen with a stale warning; only with no rows does the failure
             // replace the list.
             if (_rows.Count > 0)
-                ReadList.ShowNotice(_strings.Get("state_offline_title"), StaleMessage(), IxtelioTone.Warning);
+                ReadList.ShowNotice(_strings.Get("state_offline_title"), StaleMessage(), IxtelioTone.Warn);
             else
                 ShowFailureOrLoading();
         }

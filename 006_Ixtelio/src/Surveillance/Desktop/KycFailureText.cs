@@ -13,8 +13,8 @@ public static class KycFailureText
         return failure.Kind switch
         {
             ApiFailureKind.Network => (strings.Get("local_kyc_error_title"), strings.Get("local_kyc_error_network")),
-            ApiFailureKind.MalformedResponse => (strings.Get("local_kyc_error_title"), strings.Get("local_kyc_error_malformed")),
-            ApiFailureKind.Authorization => (strings.Get("local_kyc_error_title"), string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("local_kyc_error_forbidden") : failure.Message),
+            ApiFailureKind.Malformed => (strings.Get("local_kyc_error_title"), strings.Get("local_kyc_error_malformed")),
+            ApiFailureKind.Forbidden => (strings.Get("local_kyc_error_title"), string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("local_kyc_error_forbidden") : failure.Message),
             _ => (strings.Get("local_kyc_error_title"), string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("local_kyc_error_body") : failure.Message),
         };
     }
@@ -27,8 +27,8 @@ public static class KycFailureText
         return failure.Kind switch
         {
             ApiFailureKind.Network => strings.Get("local_kyc_error_network"),
-            ApiFailureKind.MalformedResponse => strings.Get("local_kyc_error_malformed"),
-            ApiFailureKind.Authorization => string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("local_kyc_error_forbidden") : failure.Message,
+            ApiFailureKind.Malformed => strings.Get("local_kyc_error_malformed"),
+            ApiFailureKind.Forbidden => string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("local_kyc_error_forbidden") : failure.Message,
             _ => string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("local_kyc_error_body") : failure.Message,
         };
     }

@@ -97,33 +97,33 @@ public static class KycLabels
     /// </summary>
     public static IxtelioTone ProfileTone(string state) => state switch
     {
-        "Approved" => IxtelioTone.Positive,
-        "Rejected" => IxtelioTone.Attention,
+        "Approved" => IxtelioTone.Ok,
+        "Rejected" => IxtelioTone.Bad,
         "PendingReview" or "PartiallyApproved"
-            or "Reopened" => IxtelioTone.Caution,
-        _ => IxtelioTone.Neutral,
+            or "Reopened" => IxtelioTone.Warn,
+        _ => IxtelioTone.Quiet,
     };
 
     public static IxtelioTone FieldTone(string state) => state switch
     {
-        "Approved" => IxtelioTone.Positive,
-        "Rejected" => IxtelioTone.Attention,
-        "PendingReview" or "Reopened" => IxtelioTone.Caution,
-        _ => IxtelioTone.Neutral,
+        "Approved" => IxtelioTone.Ok,
+        "Rejected" => IxtelioTone.Bad,
+        "PendingReview" or "Reopened" => IxtelioTone.Warn,
+        _ => IxtelioTone.Quiet,
     };
 
     public static IxtelioTone DocumentTone(string state) => state switch
     {
-        "Approved" => IxtelioTone.Positive,
-        "Rejected" => IxtelioTone.Attention,
-        "PendingReview" => IxtelioTone.Caution,
-        _ => IxtelioTone.Neutral,
+        "Approved" => IxtelioTone.Ok,
+        "Rejected" => IxtelioTone.Bad,
+        "PendingReview" => IxtelioTone.Warn,
+        _ => IxtelioTone.Quiet,
     };
 
     public static IxtelioTone StandingTone(string standing) => standing switch
     {
-        "ModuleSuperAdmin" or "TenantAdmin" => IxtelioTone.Authority,
-        _ => IxtelioTone.Neutral,
+        "ModuleSuperAdmin" or "TenantAdmin" => IxtelioTone.Info,
+        _ => IxtelioTone.Quiet,
     };
 
     /// <summary>Whether the catalogue offers one named review action here.</summary>

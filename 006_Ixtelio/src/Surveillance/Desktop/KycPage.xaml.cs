@@ -320,7 +320,7 @@ public sealed partial class KycPage : IxtelioReadPage
             return;
         }
 
-        StateView.Kind = IxtelioStateKind.Busy;
+        StateView.Kind = IxtelioStateKind.Loading;
         StateView.Icon = string.Empty;
         StateView.Title = _strings.Get("local_kyc_loading_title");
         StateView.Body = _strings.Get("local_kyc_loading_body");
@@ -627,8 +627,8 @@ public sealed partial class KycPage : IxtelioReadPage
         };
         // Only a completed primary action counts. Cancelling, or closing after a refusal, skips
         // the notice and the queue refresh.
-        if (await dialog.ShowAsync() != IxtelioDialogOutcome.Closed) return;
-        ShowNotice(_strings.Get("local_kyc_decided"), IxtelioTone.Success);
+        if (await dialog.ShowAsync() != IxtelioDialogOutcome.Succeeded) return;
+        ShowNotice(_strings.Get("local_kyc_decided"), IxtelioTone.Ok);
         await RefreshQueueAsync();
         FocusContent();
     }
@@ -650,7 +650,7 @@ public sealed partial class KycPage : IxtelioReadPage
             });
         if (done)
         {
-            ShowNotice(_strings.Get("local_kyc_decided"), IxtelioTone.Success);
+            ShowNotice(_strings.Get("local_kyc_decided"), IxtelioTone.Ok);
             await RefreshQueueAsync();
             FocusContent();
         }
@@ -673,7 +673,7 @@ public sealed partial class KycPage : IxtelioReadPage
             });
         if (done)
         {
-            ShowNotice(_strings.Get("local_kyc_decided"), IxtelioTone.Success);
+            ShowNotice(_strings.Get("local_kyc_decided"), IxtelioTone.Ok);
             await RefreshQueueAsync();
             FocusContent();
         }
@@ -720,7 +720,7 @@ public sealed partial class KycPage : IxtelioReadPage
         block.Children.Add(new IxtelioStatePill
         {
             Label = _strings.Get(enabled ? "local_kyc_on" : "local_kyc_off"),
-            Tone = enabled ? IxtelioTone.Success : IxtelioTone.Neutral
+            Tone = enabled ? IxtelioTone.Ok : IxtelioTone.Quiet
         });
         block.Children.Add(IxtelioComposition.Hint(note));
         return block;
@@ -738,7 +738,7 @@ public sealed partial class KycPage : IxtelioReadPage
         block.Children.Add(new IxtelioStatePill
         {
             Label = _strings.Get(security.OtpEnabled ? "local_kyc_on" : "local_kyc_off"),
-            Tone = security.OtpEnabled ? IxtelioTone.Success : IxtelioTone.Neutral
+            Tone = security.OtpEnabled ? IxtelioTone.Ok : IxtelioTone.Quiet
         });
         block.Children.Add(IxtelioComposition.Hint(_strings.Get("local_kyc_security_otp_hint")));
 
@@ -788,12 +788,12 @@ public sealed partial class KycPage : IxtelioReadPage
         form.Clear();
         // Both checks are needed: a refused write can still end as Closed, and then updated stays
         // null and the state shown is left unchanged.
-        if (outcome != IxtelioDialogOutcome.Closed || updated == null) return;
+        if (outcome != IxtelioDialogOutcome.Succeeded || updated == null) return;
         _security = updated;
         _securityFailure = null;
         Render();
         ShowPhase();
-        ShowNotice(_strings.Get("local_kyc_security_saved"), IxtelioTone.Success);
+        ShowNotice(_strings.Get("local_kyc_security_saved"), IxtelioTone.Ok);
     }
 
     // --- собственная заявка --------------------------------------------------
@@ -889,7 +889,7 @@ public sealed partial class KycPage : IxtelioReadPage
         if (refusal != null)
         {
             // The number 10 is passed as the format argument of the refusal text.
-            ShowNotice(_strings.Format(refusal, 10L), IxtelioTone.Danger);
+            ShowNotice(_strings.Format(refusal, 10L), IxtelioTone.Bad);
             return;
         }
 
@@ -930,11 +930,11 @@ public sealed partial class KycPage : IxtelioReadPage
                 return;
             }
 
-            ShowNotice(_strings.Get("local_kyc_document_refused"), IxtelioTone.Danger);
+            ShowNotice(_strings.Get("local_kyc_document_refused"), IxtelioTone.Bad);
         }
         catch (Exception error) when (error is System.IO.IOException or UnauthorizedAccessException or InvalidOperationException or System.Runtime.InteropServices.COMException)
         {
-            ShowNotice(_strings.Get("local_kyc_document_refused"), IxtelioTone.Danger);
+            ShowNotice(_strings.Get("local_kyc_document_refused"), IxtelioTone.Bad);
         }
         finally
         {
@@ -970,7 +970,7 @@ public sealed partial class KycPage : IxtelioReadPage
             });
         if (done)
         {
-            ShowNotice(_strings.Get("local_kyc_withdrawn"), IxtelioTone.Success);
+            ShowNotice(_strings.Get("local_kyc_withdrawn"), IxtelioTone.Ok);
             FocusContent();
         }
     }
@@ -998,7 +998,7 @@ public sealed partial class KycPage : IxtelioReadPage
                 return await action(form.Reason);
             }
         };
-        return await dialog.ShowAsync() == IxtelioDialogOutcome.Closed;
+        return await dialog.ShowAsync() == IxtelioDialogOutcome.Succeeded;
     }
 
     /// <summary>Собственная заявка после записи берется из ответа бэкенда.</summary>
@@ -1085,7 +1085,7 @@ public sealed partial class KycPage : IxtelioReadPage
                 CardOf(problem.Field)?.ShowError(ProblemSentence(problem));
             }
 
-            ShowNotice(_strings.Format("local_kyc_problems", problems.Count), IxtelioTone.Danger);
+            ShowNotice(_strings.Format("local_kyc_problems", problems.Count), IxtelioTone.Bad);
             // Focus moves to the first problem in the order KycDraft.Problems reports them.
             CardOf(problems[0].Field)?.FocusInput();
             return;
@@ -1118,7 +1118,7 @@ public sealed partial class KycPage : IxtelioReadPage
         }
 
         ApplyOwn(write.Value);
-        ShowNotice(_strings.Get("local_kyc_saved"), IxtelioTone.Success);
+        ShowNotice(_strings.Get("local_kyc_saved"), IxtelioTone.Ok);
         await RefreshQueueAsync();
         FocusContent();
     }
@@ -1142,8 +1142,8 @@ public sealed partial class KycPage : IxtelioReadPage
             }
         };
         var outcome = await dialog.ShowAsync();
-        if (outcome != IxtelioDialogOutcome.Closed) return;
-        ShowNotice(_strings.Get("local_kyc_submitted"), IxtelioTone.Success);
+        if (outcome != IxtelioDialogOutcome.Succeeded) return;
+        ShowNotice(_strings.Get("local_kyc_submitted"), IxtelioTone.Ok);
         await RefreshQueueAsync();
         FocusContent();
     }
@@ -1156,7 +1156,7 @@ public sealed partial class KycPage : IxtelioReadPage
         var age = _confirmedUtc == null
             ? _strings.Get("local_kyc_not_recorded")
             : MomentText.Format(_confirmedUtc, _strings.Get("local_kyc_not_recorded"));
-        ShowNotice(_strings.Format("local_kyc_stale", age), IxtelioTone.Warning);
+        ShowNotice(_strings.Format("local_kyc_stale", age), IxtelioTone.Warn);
     }
 
     private void ShowNotice(string message, IxtelioTone tone)
@@ -1178,7 +1178,7 @@ public sealed partial class KycPage : IxtelioReadPage
         // Cancelled writes were replaced by a newer request or the page unloading, so no banner is
         // raised for them.
         if (failure == null || failure.Kind == ApiFailureKind.Cancelled) return;
-        ShowNotice(KycFailureText.Write(failure, _strings), IxtelioTone.Danger);
+        ShowNotice(KycFailureText.Write(failure, _strings), IxtelioTone.Bad);
     }
 
     private CancellationToken WriteToken()

@@ -65,7 +65,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
         if (_writing) return;
         _writing = true;
         button.IsEnabled = false;
-        ShowNotice(_strings.Get("local_alarms_saving"), IxtelioTone.Busy);
+        ShowNotice(_strings.Get("local_alarms_saving"), IxtelioTone.Info);
         // The write gets its own token from WriteToken, separate from the load attempt, so a
         // refresh started by another read does not cancel an acknowledge or account call.
         var attempt = await call(WriteToken());
@@ -78,7 +78,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
             // same surface from the source.
             button.IsEnabled = true;
             ClearNotice();
-            ShowNotice(_strings.Get(successKey), IxtelioTone.Success);
+            ShowNotice(_strings.Get(successKey), IxtelioTone.Ok);
             // Reloading rebuilds Sections, which discards this button and makes the alarm or
             // muster line reflect the server's new state; the re-enable above only matters if the
             // rebuild keeps the old panel.
@@ -92,7 +92,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
         if (attempt.Failure is { Kind: not ApiFailureKind.Cancelled } failure)
             ShowNotice(
                 ReadFailureText.WriteMessage(failure, _strings, forbiddenKey),
-                IxtelioTone.Danger);
+                IxtelioTone.Bad);
     }
 
     private async Task<(object? Value, ApiFailure? Failure)> LoadAccessAsync(
@@ -132,7 +132,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
         ShowNotice(
             _strings.Get("state_offline_title"),
             _strings.Get("local_read_stale"),
-            IxtelioTone.Warning);
+            IxtelioTone.Warn);
     }
 
     private void ShowNotice(string title, string message, IxtelioTone tone)
@@ -555,6 +555,8 @@ public sealed partial class NativeReadPage : IxtelioReadPage
     public NativeReadPage(SurveillanceApi api, string kind, IIxtelioStrings strings)
     {
         InitializeComponent();
+        // The space token is a length, so the padding and margin are built from it here.
+        ContentScroll.Padding = RefreshButton.Margin = new Thickness(IxtelioToken.Value("IxtelioSpaceStandard"));
         _api = api;
         _kind = kind;
         _strings = strings;

@@ -94,9 +94,9 @@ internal static class NativeState
     public static IxtelioTone Tone(string state) => state switch
     {
         "Closed" or "Completed" or "Accounted" or "Resolved" or "Granted" or "Trusted" or "Acknowledged"
-            => IxtelioTone.Success,
-        "Exempt" or "Denied" or "Cancelled" or "Critical" or "Revoked" => IxtelioTone.Danger,
-        "Active" or "Warning" or "Open" or "High" or "Unaccounted" or "Quarantined" => IxtelioTone.Warning,
+            => IxtelioTone.Ok,
+        "Exempt" or "Denied" or "Cancelled" or "Critical" or "Revoked" => IxtelioTone.Bad,
+        "Active" or "Warning" or "Open" or "High" or "Unaccounted" or "Quarantined" => IxtelioTone.Warn,
         _ => IxtelioTone.Info,
     };
 }

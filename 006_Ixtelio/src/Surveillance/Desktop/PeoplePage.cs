@@ -196,7 +196,7 @@ public sealed partial class PeoplePage : IxtelioReadPage
         // replacing the list.
         if (_tree is not null)
         {
-            ReadList.ShowNotice(_strings.Get("state_offline_title"), StaleMessage(), IxtelioTone.Warning);
+            ReadList.ShowNotice(_strings.Get("state_offline_title"), StaleMessage(), IxtelioTone.Warn);
         }
         else
         {

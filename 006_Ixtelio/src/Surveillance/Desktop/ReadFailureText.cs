@@ -15,9 +15,9 @@ public static class ReadFailureText
         ArgumentNullException.ThrowIfNull(words);
         return kind switch
         {
-            ApiFailureKind.Offline => new(strings.Get(words.OfflineTitle), strings.Get(words.OfflineBody), RetryLabel(kind, strings)),
-            ApiFailureKind.MalformedResponse => new(strings.Get(words.ErrorTitle), strings.Get(words.MalformedBody), RetryLabel(kind, strings)),
-            ApiFailureKind.NotAllowed => new(strings.Get(words.ErrorTitle),
+            ApiFailureKind.Network => new(strings.Get(words.OfflineTitle), strings.Get(words.OfflineBody), RetryLabel(kind, strings)),
+            ApiFailureKind.Malformed => new(strings.Get(words.ErrorTitle), strings.Get(words.MalformedBody), RetryLabel(kind, strings)),
+            ApiFailureKind.Forbidden => new(strings.Get(words.ErrorTitle),
                 string.IsNullOrWhiteSpace(message) ? strings.Get(words.ForbiddenBody) : message, RetryLabel(kind, strings)),
             _ => new(strings.Get(words.ErrorTitle),
                 string.IsNullOrWhiteSpace(message) ? strings.Get(words.ErrorBody) : message, RetryLabel(kind, strings)),
@@ -31,9 +31,9 @@ public static class ReadFailureText
         ArgumentNullException.ThrowIfNull(strings);
         return failure.Kind switch
         {
-            ApiFailureKind.Offline => strings.Get("local_cameras_offline_body"),
-            ApiFailureKind.MalformedResponse => strings.Get("local_cameras_malformed"),
-            ApiFailureKind.NotAllowed => string.IsNullOrWhiteSpace(failure.Message) ? strings.Get(forbiddenKey) : failure.Message,
+            ApiFailureKind.Network => strings.Get("local_cameras_offline_body"),
+            ApiFailureKind.Malformed => strings.Get("local_cameras_malformed"),
+            ApiFailureKind.Forbidden => string.IsNullOrWhiteSpace(failure.Message) ? strings.Get(forbiddenKey) : failure.Message,
             _ => string.IsNullOrWhiteSpace(failure.Message) ? strings.Get("state_error_body") : failure.Message,
         };
     }
@@ -55,7 +55,7 @@ public static class ReadFailureText
         ArgumentNullException.ThrowIfNull(strings);
         // Offline, malformed, null or a blank message all fall back to the stale text, because
         // only other kinds carry a message worth showing.
-        return failure is { Kind: ApiFailureKind.Offline or ApiFailureKind.MalformedResponse } or null || string.IsNullOrWhiteSpace(failure.Message)
+        return failure is { Kind: ApiFailureKind.Network or ApiFailureKind.Malformed } or null || string.IsNullOrWhiteSpace(failure.Message)
             ? strings.Get(staleKey)
             : failure.Message;
     }
@@ -65,5 +65,5 @@ public static class ReadFailureText
     /// would fail the same way; every other kind offers a retry.
     /// </summary>
     private static string RetryLabel(ApiFailureKind kind, IIxtelioStrings strings) =>
-        kind is ApiFailureKind.Unauthorized or ApiFailureKind.NotAllowed or ApiFailureKind.Rejected ? string.Empty : strings.Get("state_retry");
+        kind is ApiFailureKind.Unauthorized or ApiFailureKind.Forbidden or ApiFailureKind.Refused ? string.Empty : strings.Get("state_retry");
 }

@@ -66,7 +66,7 @@ public sealed partial class RegisterCameraForm : UserControl
 
         // With no kinds there is nothing to choose, so this message comes before the required one,
         // which would wrongly ask for a pick.
-        if (CameraKindChoice.For(_kinds) == CameraKindChoice.Mode.None)
+        if (CameraKindChoice.For(_kinds) == CameraKindChoice.Mode.Blocked)
         {
             KindField.Error = _strings.Get("local_camera_kind_none");
             return KindField.Error;

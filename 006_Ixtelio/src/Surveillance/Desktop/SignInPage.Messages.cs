@@ -24,9 +24,9 @@ public static class SignInRefusalText
             // the code-refused or locked-out line, even if it carries one of those reasons.
             switch (failure.Kind)
             {
-                case ApiFailureKind.CouldNotReach:
+                case ApiFailureKind.Network:
                     return strings.Get("local_signin_unreachable");
-                case ApiFailureKind.MalformedReply:
+                case ApiFailureKind.Malformed:
                     return strings.Get("local_signin_malformed");
             }
 

@@ -96,12 +96,12 @@ namespace Ixtelio.Surveillance.Desktop
                 // host shapes it.
                 var parsed = JsonSerializer.Deserialize<T>(result.Value.GetRawText(), AppLockJson);
                 return parsed is null
-                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.MalformedResponse, PageSize))
+                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize))
                     : ApiResult<T>.Success(parsed);
             }
             catch (JsonException)
             {
-                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize));
             }
         }
 
@@ -127,13 +127,13 @@ namespace Ixtelio.Surveillance.Desktop
                     result.Value, SignInJson);
                 return view is null
                     ? ApiResult<TenantPublicView>.Failed(
-                        new ApiFailure(ApiFailureKind.MalformedResponse, PageSize))
+                        new ApiFailure(ApiFailureKind.Malformed, PageSize))
                     : ApiResult<TenantPublicView>.Success(view);
             }
             catch (JsonException)
             {
                 return ApiResult<TenantPublicView>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
             }
         }
 
@@ -158,7 +158,7 @@ namespace Ixtelio.Surveillance.Desktop
                 if (pages++ >= MaxPages)
                 {
                     return ApiResult<IReadOnlyList<CameraRow>>.Failed(
-                        new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                        new ApiFailure(ApiFailureKind.Malformed, PageSize));
                 }
 
                 // The take and skip values are written with the invariant culture, so the query
@@ -199,7 +199,7 @@ namespace Ixtelio.Surveillance.Desktop
                 if (items.Count == 0)
                 {
                     return ApiResult<IReadOnlyList<CameraRow>>.Failed(
-                        new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                        new ApiFailure(ApiFailureKind.Malformed, PageSize));
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace Ixtelio.Surveillance.Desktop
         {
             rows = [];
             hasMore = false;
-            malformed = new ApiFailure(ApiFailureKind.MalformedResponse, PageSize);
+            malformed = new ApiFailure(ApiFailureKind.Malformed, PageSize);
             if (root.ValueKind != JsonValueKind.Object
                 || !root.TryGetProperty("items", out var items)
                 || items.ValueKind != JsonValueKind.Array
@@ -558,7 +558,7 @@ namespace Ixtelio.Surveillance.Desktop
         {
             var parsed = Parse<T>(root);
             return parsed is null
-                ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.MalformedResponse, PageSize))
+                ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize))
                 : ApiResult<T>.Success(parsed);
         }
 
@@ -573,7 +573,7 @@ namespace Ixtelio.Surveillance.Desktop
                 || more.ValueKind is not (JsonValueKind.True or JsonValueKind.False))
             {
                 return ApiResult<IReadOnlyList<T>>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
             }
 
             return ReadList<T>(items);
@@ -586,7 +586,7 @@ namespace Ixtelio.Surveillance.Desktop
             if (root.ValueKind != JsonValueKind.Array)
             {
                 return ApiResult<IReadOnlyList<T>>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
             }
 
             var collected = new List<T>();
@@ -598,7 +598,7 @@ namespace Ixtelio.Surveillance.Desktop
                 if (parsed is null)
                 {
                     return ApiResult<IReadOnlyList<T>>.Failed(
-                        new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                        new ApiFailure(ApiFailureKind.Malformed, PageSize));
                 }
 
                 collected.Add(parsed);
@@ -728,12 +728,12 @@ namespace Ixtelio.Surveillance.Desktop
                 // the reads that use the others.
                 var parsed = JsonSerializer.Deserialize<T>(result.Value, SecondHalfJson);
                 return parsed is null
-                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.MalformedResponse, PageSize))
+                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize))
                     : ApiResult<T>.Success(parsed);
             }
             catch (JsonException)
             {
-                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize));
             }
         }
 
@@ -769,7 +769,7 @@ namespace Ixtelio.Surveillance.Desktop
             return created.Value?.Link is { Length: > 0 }
                 ? created
                 : ApiResult<ShareLinkResponse>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
         }
 
         /// <summary>Revokes one of the signed-in member's share links.</summary>
@@ -857,7 +857,7 @@ namespace Ixtelio.Surveillance.Desktop
         }
 
         private static SignInOutcome Malformed() => new(
-            null, new ApiFailure(ApiFailureKind.MalformedResponse, PageSize), null);
+            null, new ApiFailure(ApiFailureKind.Malformed, PageSize), null);
 
         /// <summary>
         /// The signed-in caller's visible capability menu, from which a native
@@ -961,7 +961,7 @@ namespace Ixtelio.Surveillance.Desktop
                 ? PostReadAsync<ReportRunResult>(
                     "api/v1/surveillance/report-runs", new RunReportRequest(parsed), cancellationToken)
                 : Task.FromResult(ApiResult<ReportRunResult>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize)));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize)));
         }
 
         /// <summary>The signed-in caller's own sessions.</summary>
@@ -1037,7 +1037,7 @@ namespace Ixtelio.Surveillance.Desktop
             return TryReadKinds(result.Value, out var kinds)
                 ? ApiResult<IReadOnlyList<string>>.Success(kinds)
                 : ApiResult<IReadOnlyList<string>>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
         }
 
         /// <summary>
@@ -1079,7 +1079,7 @@ namespace Ixtelio.Surveillance.Desktop
             return TryReadRow(result.Value, out var row)
                 ? ApiResult<CameraRow>.Success(row)
                 : ApiResult<CameraRow>.Failed(
-                    new ApiFailure(ApiFailureKind.MalformedResponse, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
         }
 
         /// <summary>

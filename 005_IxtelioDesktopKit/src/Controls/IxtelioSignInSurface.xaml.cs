@@ -30,54 +30,8 @@ namespace Ixtelio.Desktop.Kit.Controls
     /// <summary>
     /// A complete sign-in screen.
     /// </summary>
-    [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IUIElementOverrides")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.Ixtelio_Desktop_KitVtableClasses.Ixtelio_Desktop_Kit_Controls_IxtelioStatePillWinRTTypeDetails))]
-    public sealed class IxtelioSignInSurface : global::Microsoft.UI.Xaml.Controls.UserControl, global::Microsoft.UI.Xaml.Markup.IComponentConnector
+    public sealed partial class IxtelioSignInSurface : global::Microsoft.UI.Xaml.Controls.UserControl
     {
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.ScrollViewer PageScroll;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.Grid CenterGrid;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.ColumnDefinition RailColumn;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.ColumnDefinition FormColumn;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.Border BrandRail;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.StackPanel FormHost;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioBrand CompactBrand;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioBanner NoticeBanner;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioPageHeader Header;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioField EmailField;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioField PasswordField;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.StackPanel ActionArea;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioBanner SignInErrorBar;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.Button SubmitButton;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.ProgressRing BusyRing;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.TextBlock SubmitText;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.PasswordBox PasswordBox;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.TextBox EmailBox;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Ixtelio.Desktop.Kit.Controls.IxtelioBrand RailBrand;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.TextBlock RailProduct;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private  global::Microsoft.UI.Xaml.Controls.TextBlock RailPromise;
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        private bool _contentLoaded;
 
         private readonly Microsoft.UI.Xaml.Media.Brush _railBackground;
         private readonly Microsoft.UI.Xaml.Media.Brush _railForeground;
@@ -334,7 +288,7 @@ namespace Ixtelio.Desktop.Kit.Controls
             Ixtelio.Desktop.Foundation.IxtelioSignInTexts texts)
         {
             var kind = outcome.Failure?.Kind
-                ?? Ixtelio.Desktop.Foundation.ApiFailureKind.Connection;
+                ?? Ixtelio.Desktop.Foundation.ApiFailureKind.Network;
             _failure = Ixtelio.Desktop.Foundation.IxtelioSignInSentences.For(outcome, texts);
             ShowFailureText(texts);
             SignInErrorBar.IsOpen = true;
@@ -391,160 +345,5 @@ namespace Ixtelio.Desktop.Kit.Controls
         }
 
 
-        /// <summary>
-        /// InitializeComponent()
-        /// </summary>
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCode]
-        public void InitializeComponent()
-        {
-            if (_contentLoaded)
-                return;
-
-            _contentLoaded = true;
-
-            // Load the XAML resources
-
-            global::System.Uri resourceLocator = new global::System.Uri("ms-appx:///Ixtelio.Desktop.Kit/Controls/IxtelioSignInSurface.xaml");
-            global::Microsoft.UI.Xaml.Application.LoadComponent((global::Microsoft.UI.Xaml.Markup.IComponentConnector)this, resourceLocator, global::Microsoft.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Nested);
-        }
-
-        /// <summary>
-        /// Connect()
-        /// </summary>
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCode]
-        public void Connect(int connectionId, object target)
-        {
-            switch(connectionId)
-            {
-            case 2:
-                {
-                    PageScroll = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.ScrollViewer>(target);
-                    ((global::Microsoft.UI.Xaml.Controls.ScrollViewer)PageScroll).SizeChanged += this.OnScrollSizeChanged;
-                }
-                break;
-            case 3:
-                {
-                    CenterGrid = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.Grid>(target);
-                }
-                break;
-            case 4:
-                {
-                    RailColumn = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.ColumnDefinition>(target);
-                }
-                break;
-            case 5:
-                {
-                    FormColumn = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.ColumnDefinition>(target);
-                }
-                break;
-            case 6:
-                {
-                    BrandRail = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.Border>(target);
-                }
-                break;
-            case 7:
-                {
-                    FormHost = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.StackPanel>(target);
-                }
-                break;
-            case 8:
-                {
-                    this.CompactBrand = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioBrand>(target);
-                }
-                break;
-            case 9:
-                {
-                    this.NoticeBanner = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioBanner>(target);
-                }
-                break;
-            case 10:
-                {
-                    this.Header = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioPageHeader>(target);
-                }
-                break;
-            case 11:
-                {
-                    this.EmailField = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioField>(target);
-                }
-                break;
-            case 12:
-                {
-                    this.PasswordField = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioField>(target);
-                }
-                break;
-            case 13:
-                {
-                    this.ActionArea = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.StackPanel>(target);
-                }
-                break;
-            case 14:
-                {
-                    this.SignInErrorBar = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioBanner>(target);
-                }
-                break;
-            case 15:
-                {
-                    this.SubmitButton = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.Button>(target);
-                    ((global::Microsoft.UI.Xaml.Controls.Button)SubmitButton).Click += this.OnSubmit;
-                }
-                break;
-            case 16:
-                {
-                    this.BusyRing = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.ProgressRing>(target);
-                }
-                break;
-            case 17:
-                {
-                    this.SubmitText = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBlock>(target);
-                }
-                break;
-            case 18:
-                {
-                    this.PasswordBox = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.PasswordBox>(target);
-                    ((global::Microsoft.UI.Xaml.Controls.PasswordBox)this.PasswordBox).PasswordChanged += this.OnPasswordChanged;
-                    ((global::Microsoft.UI.Xaml.Controls.Control)this.PasswordBox).KeyDown += this.OnFieldKeyDown;
-                }
-                break;
-            case 19:
-                {
-                    this.EmailBox = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBox>(target);
-                    ((global::Microsoft.UI.Xaml.Controls.TextBox)this.EmailBox).TextChanged += this.OnEmailChanged;
-                    ((global::Microsoft.UI.Xaml.Controls.Control)this.EmailBox).KeyDown += this.OnFieldKeyDown;
-                }
-                break;
-            case 20:
-                {
-                    this.RailBrand = global::WinRT.CastExtensions.As<global::Ixtelio.Desktop.Kit.Controls.IxtelioBrand>(target);
-                }
-                break;
-            case 21:
-                {
-                    this.RailProduct = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBlock>(target);
-                }
-                break;
-            case 22:
-                {
-                    this.RailPromise = global::WinRT.CastExtensions.As<global::Microsoft.UI.Xaml.Controls.TextBlock>(target);
-                }
-                break;
-            default:
-                break;
-            }
-            _contentLoaded = true;
-        }
-
-        /// <summary>
-        /// GetBindingConnector(int connectionId, object target)
-        /// </summary>
-        [global::System.CodeDom.Compiler.GeneratedCode("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCode]
-        public global::Microsoft.UI.Xaml.Markup.IComponentConnector GetBindingConnector(int connectionId, object target)
-        {
-            _ = connectionId;
-            _ = target;
-            return null;
-        }
     }
 }
