@@ -132,6 +132,8 @@ public sealed partial class LivePage : IxtelioReadPage
         var attempt = new CancellationTokenSource();
         _attempt = attempt;
         RefreshButton.IsBusy = true;
+        // With cameras shown, a refresh keeps them on screen instead of the loading state.
+        if (_cameras is null) ReadList.ShowLoading();
         var result = await _api.ListCamerasAsync(attempt.Token);
         // A newer load or unloading replaced this attempt; it owns the page now.
         if (attempt.IsCancellationRequested || !ReferenceEquals(attempt, _attempt))
@@ -187,8 +189,10 @@ public sealed partial class LivePage : IxtelioReadPage
         var lastSeen = camera.LastSeenAtUtc is null
             ? never
             : _strings.Format("local_cameras_lastseen", MomentText.Format(camera.LastSeenAtUtc, never));
-        var state = watching ? "watching" : canWatch ? "watch" : "unavailable";
-        var watchLabel = _strings.Get("local_live_" + state);
+        var (labelKey, nameKey) = watching ? ("local_live_watching", "local_live_watching_named")
+            : canWatch ? ("local_live_watch", "local_live_watch_named")
+            : ("local_live_unavailable", "local_live_unavailable_named");
+        var watchLabel = _strings.Get(labelKey);
         return new LiveCameraRow(
             camera.Id,
             camera.Name,
@@ -197,7 +201,7 @@ public sealed partial class LivePage : IxtelioReadPage
             location.Length == 0 ? Visibility.Collapsed : Visibility.Visible,
             lastSeen,
             watchLabel,
-            _strings.Format("local_live_" + state + "_named", camera.Name),
+            _strings.Format(nameKey, camera.Name),
             "WatchButton-" + camera.Id,
             canWatch && !watching,
             _strings.Format(

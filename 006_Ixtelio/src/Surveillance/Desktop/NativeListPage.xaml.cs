@@ -292,7 +292,7 @@ public sealed partial class NativeListPage : IxtelioReadPage
         }
         var text = ReadFailureText.For(
             _failure.Kind,
-            _failure.Message,
+            _failure.Message ?? string.Empty,
             _strings,
             ReadFailureWords.Surfaces);
         ReadList.ShowFailure(

@@ -181,6 +181,8 @@ public sealed partial class PlaybackPage : IxtelioReadPage
         var attempt = new CancellationTokenSource();
         _attempt = attempt;
         RefreshButton.IsBusy = true;
+        // With cameras shown, a refresh keeps them on screen instead of the loading state.
+        if (_cameras is null) CameraList.ShowLoading();
         var result = await _api.ListCamerasAsync(attempt.Token);
         // A newer load or unloading replaced this attempt; it owns the page now.
         if (attempt.IsCancellationRequested || !ReferenceEquals(attempt, _attempt))

@@ -1,0 +1,36 @@
+using Xunit;
+
+namespace Ixtelio.Tests.Surveillance;
+
+public sealed class CameraDirectoryTests(StandInHost host) : IClassFixture<StandInHost>
+{
+    [Fact]
+    public async Task Listing_reads_every_page_of_the_directory()
+    {
+        var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
+        var kind = (await api.ListKindsAsync(CancellationToken.None)).Value![0];
+        // The seed has 4 cameras; 200 more make the directory two pages of 200.
+        for (var n = 0; n < 200; n++)
+            Assert.True((await api.CreateCameraAsync($"Paged {n:D3}", kind, null, CancellationToken.None)).Succeeded);
+
+        var listed = await api.ListCamerasAsync(CancellationToken.None);
+
+        Assert.True(listed.Succeeded);
+        Assert.Equal(204, listed.Value!.Select(camera => camera.Id).Distinct().Count());
+    }
+
+    [Fact]
+    public async Task A_registered_camera_is_retired_and_comes_back_in_place()
+    {
+        var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
+        var kinds = (await api.ListKindsAsync(CancellationToken.None)).Value!;
+
+        var created = (await api.CreateCameraAsync("Dock east", kinds[1], "Quay", CancellationToken.None)).Value!;
+        var retired = await api.RetireCameraAsync(created.Id, CancellationToken.None);
+
+        Assert.Equal(("Dock east", kinds[1], "Quay"), (created.Name, created.Kind, created.Location));
+        Assert.Equal(created with { ConnectionState = "Retired" }, retired.Value);
+        var listed = (await api.ListCamerasAsync(CancellationToken.None)).Value!;
+        Assert.Equal("Retired", listed.Single(camera => camera.Id == created.Id).ConnectionState);
+    }
+}
