@@ -668,6 +668,8 @@ public sealed partial class NativeListPage : IxtelioReadPage
         if (_writing) return;
         _writing = true;
         if (button is not null) button.IsEnabled = false;
+        // The write's notice replaces any stale warning, so the next read must not clear it.
+        _staleShown = false;
         ReadList.ShowNotice(_strings.Get("local_list_working"), IxtelioTone.Info);
         var attempt = await call(WriteToken());
         _writing = false;
@@ -793,6 +795,7 @@ public sealed partial class NativeListPage : IxtelioReadPage
     // A write changed the host's state: say so, then read the section again from the source.
     private async Task Written(string notice)
     {
+        _staleShown = false;
         ReadList.ShowNotice(notice, IxtelioTone.Ok);
         await LoadAsync();
         FocusContent();
