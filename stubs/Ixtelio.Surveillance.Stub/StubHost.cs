@@ -100,4 +100,4 @@ public static class StubHost
     internal static bool TryId(string text, out Guid id) => Guid.TryParse(text, out id);
 }
 
-public sealed record Page<T>(IReadOnlyList<T> Items, bool HasMore, int Take, int Skip);
+internal sealed record Page<T>(IReadOnlyList<T> Items, bool HasMore, int Take, int Skip);
