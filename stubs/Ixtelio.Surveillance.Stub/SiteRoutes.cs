@@ -44,8 +44,8 @@ internal static class SiteRoutes
                     return Missing("alarm-event");
                 if (body.Status != "Acknowledged")
                     return Refuse(400, "alarm.status-unknown", "An alarm can only be set to Acknowledged here.");
-                if (s.AlarmEvents[index].State != "Active")
-                    return Refuse(409, "alarm.not-active", "Only an active alarm can be acknowledged.");
+                if (s.AlarmEvents[index].State != "Open")
+                    return Refuse(409, "alarm.not-open", "Only an open alarm can be acknowledged.");
                 s.AlarmEvents[index] = s.AlarmEvents[index] with
                 {
                     State = "Acknowledged", AcknowledgedAtUtc = DateTimeOffset.UtcNow, AcknowledgedByUserId = Me(context).Id,

@@ -53,7 +53,7 @@ public sealed class ReadPagesTests(StandInHost host) : IClassFixture<StandInHost
     public async Task An_alarm_is_acknowledged_and_a_person_accounted_for()
     {
         var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
-        var alarm = (await api.AlarmEventsAsync(None)).Value!.First(item => item.State == "Active");
+        var alarm = (await api.AlarmEventsAsync(None)).Value!.First(item => item.State == "Open");
         var session = (await api.MusterSessionsAsync(None)).Value![0];
         var line = (await api.MusterEntriesAsync(session.Id.ToString(), None)).Value!.First(item => item.State == "Unaccounted");
 
