@@ -8,7 +8,8 @@ namespace Ixtelio.Tests.Strings;
 /// Every key the code looks up has a text in both languages of the module's string map. The keys
 /// come from the source: the literal keys, local_&lt;kind&gt;_... for the kinds whose branch builds
 /// the page, the state names a switch lowercases into a key, and prefix/suffix keys around a
-/// variable whose values the same file spells out.
+/// variable whose values the same file spells out. The tests and the host stand-in in stubs/ are
+/// not the client's code and are left out.
 /// </summary>
 public class StringKeysTests
 {
@@ -18,7 +19,7 @@ public class StringKeysTests
         .EnumerateFiles(Root, "*", SearchOption.AllDirectories)
         .Where(path => path.EndsWith(".cs") || path.EndsWith(".xaml"))
         .Where(path => !Path.GetRelativePath(Root, path).Split(Path.DirectorySeparatorChar)
-            .Any(part => part is "bin" or "obj" or "tests" or "artifacts" || part.StartsWith('.')))
+            .Any(part => part is "bin" or "obj" or "tests" or "stubs" or "artifacts" || part.StartsWith('.')))
         .ToDictionary(path => path, File.ReadAllText);
 
     [Theory]
