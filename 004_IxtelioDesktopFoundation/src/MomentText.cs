@@ -18,7 +18,7 @@ public static class MomentText
             return fallback;
         }
 
-        // The value is UTC whatever kind it was tagged with.
-        return DateTime.SpecifyKind(moment, DateTimeKind.Utc).ToLocalTime().ToString("g", CultureInfo.CurrentCulture);
+        // A UTC or unspecified value is converted to local time; a value already local stays as it is.
+        return moment.ToLocalTime().ToString("g", CultureInfo.CurrentCulture);
     }
 }

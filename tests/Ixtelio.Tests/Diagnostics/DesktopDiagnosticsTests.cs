@@ -1,5 +1,6 @@
 using System.Globalization;
 using Ixtelio.Desktop.Diagnostics;
+using Ixtelio.Shared.Kernel;
 using Xunit;
 
 namespace Ixtelio.Tests.Diagnostics;
@@ -54,19 +55,40 @@ public class DesktopDiagnosticsTests : DiagnosticsTestRoot
     }
 
     [Fact]
-    public void CrashIsDurableAtOnceAndReplayedOnNextStart()
+    public void CrashesAreDurableAtOnceAndReplayedOnNextStartEachOnItsOwnLine()
     {
-        new DesktopDiagnostics(Root).CaptureUnhandled("app.unhandled", new InvalidOperationException("boom"));
-        Assert.Single(Directory.GetFiles(Root, "*.pending", SearchOption.AllDirectories));
+        var crashed = new DesktopDiagnostics(Root);
+        crashed.CaptureUnhandled("app.unhandled", new TimeoutException("no answer\nin 10 s"));
+        crashed.CaptureUnhandled("app.unhandled", new NullReferenceException());
+        Assert.Equal(2, Directory.GetFiles(Root, "*.pending", SearchOption.AllDirectories).Length);
 
         using (var next = new DesktopDiagnostics(Root, Free(long.MaxValue)))
         {
             next.Start();
         }
 
-        Assert.Contains(
-            File.ReadLines(Path.Combine(Root, "fault", "fault-current.log")),
-            line => line.Contains(" fault app.unhandled ") && line.Contains("exception=InvalidOperationException: boom"));
+        var crashes = File.ReadLines(Path.Combine(Root, "fault", "fault-current.log")).Where(line => line.Contains(" fault app.unhandled.")).ToList();
+        Assert.Equal(2, crashes.Count);
+        Assert.Contains(crashes, line => line.Contains("occurrences=00000001;") && line.Contains(@";exception=TimeoutException: no answer\nin 10 s"));
+        Assert.Contains(crashes, line => line.Contains(";exception=NullReferenceException: ") && line.Contains(";detail=System.NullReferenceException"));
         Assert.Empty(Directory.GetFiles(Root, "*.pending", SearchOption.AllDirectories));
+    }
+
+    [Fact]
+    public void TheIndexSpansAShapeFromItsFirstToItsLastOccurrence()
+    {
+        var diagnostics = new DesktopDiagnostics(Root, Free(long.MaxValue));
+        var first = new DateTime(2026, 12, 17, 13, 44, 50, DateTimeKind.Utc);
+        for (var n = 0; n < 7; n++)
+            ((IDiagnosticSink)diagnostics).Record(new DiagnosticEvent
+            {
+                Category = DiagnosticCategory.Fault, Level = DiagnosticLevel.Error, Message = "sync.failed", OccurredAtUtc = first.AddSeconds(2 * n),
+            });
+
+        diagnostics.Sweep();
+
+        Assert.Contains(
+            "count=7;firstSeen=2026-12-17T13:44:50Z;lastSeen=2026-12-17T13:45:02Z;",
+            File.ReadAllText(Path.Combine(Root, "diagnostics-index-current.log")));
     }
 }

@@ -1,9 +1,34 @@
+using System.Globalization;
+using Ixtelio.Surveillance.Desktop;
 using Xunit;
 
 namespace Ixtelio.Tests.Surveillance;
 
+/// <summary>Runs alone: one of its tests moves the process's time zone.</summary>
+[CollectionDefinition(nameof(CameraDirectoryTests), DisableParallelization = true)]
+[Collection(nameof(CameraDirectoryTests))]
 public sealed class CameraDirectoryTests(StandInHost host) : IClassFixture<StandInHost>
 {
+    [Fact]
+    public async Task A_cameras_last_seen_time_reads_in_the_local_zone()
+    {
+        var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
+        Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
+        TimeZoneInfo.ClearCachedData();
+        try
+        {
+            var rows = CameraRowProjection.Build((await api.ListCamerasAsync(CancellationToken.None)).Value!, new KeyStrings());
+
+            var quay = rows.Single(row => row.Name == "Quay north");
+            Assert.Equal("local_cameras_lastseen|" + new DateTime(2026, 12, 17, 4, 42, 0).ToString("g", CultureInfo.CurrentCulture), quay.LastSeenText);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("TZ", null);
+            TimeZoneInfo.ClearCachedData();
+        }
+    }
+
     [Fact]
     public async Task Listing_reads_every_page_of_the_directory()
     {

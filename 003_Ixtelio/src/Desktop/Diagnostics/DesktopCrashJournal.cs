@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.Security.Cryptography;
 using System.Text;
 using Ixtelio.Shared.Kernel;
 
@@ -64,7 +65,7 @@ internal sealed class DesktopCrashJournal
             {
                 Category = DiagnosticCategory.Fault,
                 Level = DiagnosticLevel.Error,
-                Message = lines[0],
+                Message = Key(lines[0], string.Join("\n", lines[2..])),
                 OccurredAtUtc = DateTime.Parse(lines[1], CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind),
                 Fields = new Dictionary<string, string>(StringComparer.Ordinal)
                 {
@@ -85,11 +86,13 @@ internal sealed class DesktopCrashJournal
     {
         var occurredAt = IxtelioDateTime.UtcNow();
         var name = $"crash-{occurredAt.ToString("yyyyMMddHHmmssfff", CultureInfo.InvariantCulture)}-{Guid.NewGuid():n}";
+        // The exception takes one line of the record, so its message's line breaks are written as \n.
+        var exception = (failure.GetType().Name + ": " + failure.Message).ReplaceLineEndings("\\n");
         var record = string.Join(
             "\n",
             whatHappened,
             occurredAt.ToString("O", CultureInfo.InvariantCulture),
-            failure.GetType().Name + ": " + failure.Message,
+            exception,
             failure.ToString());
         try
         {
@@ -109,14 +112,21 @@ internal sealed class DesktopCrashJournal
             {
                 Category = DiagnosticCategory.Fault,
                 Level = DiagnosticLevel.Error,
-                Message = whatHappened,
+                Message = Key(whatHappened, exception + "\n" + failure.ToString().ReplaceLineEndings("\n")),
                 OccurredAtUtc = occurredAt,
                 Fields = new Dictionary<string, string>(StringComparer.Ordinal)
                 {
-                    ["exception"] = failure.GetType().Name + ": " + failure.Message,
+                    ["exception"] = exception,
                     ["detail"] = failure.ToString(),
                 },
             });
         }
     }
+
+    /// <summary>
+    /// What a crash is recorded under: what happened and a short hash of its exception and detail, so
+    /// the same crash again is counted as a repeat and a different one gets a line of its own.
+    /// </summary>
+    private static string Key(string whatHappened, string exceptionAndDetail)
+        => whatHappened + "." + Convert.ToHexStringLower(SHA256.HashData(Encoding.UTF8.GetBytes(exceptionAndDetail)), 0, 4);
 }

@@ -213,8 +213,9 @@ public sealed class DesktopDiagnostics : IDiagnosticSink, IDisposable
 /// <summary>
 /// Collapses identical occurrences of a diagnostic. The first occurrence is written through
 /// <see cref="DiagnosticFileWriter"/> with a fixed-width occurrence count; each later occurrence
-/// with the same category and shape fingerprint raises that count in place in the category's
-/// current file instead of being written again. When the counted record can no longer be found
+/// with the same category and shape fingerprint raises that count, and sets the fixed-width time
+/// of the last occurrence after it, in place in the category's current file instead of being
+/// written again. When the counted record can no longer be found
 /// where it was, the occurrence is written as a new record.
 /// </summary>
 internal sealed class OccurrenceCountingWriter
@@ -224,6 +225,8 @@ internal sealed class OccurrenceCountingWriter
 
     private const int MaxCount = 99_999_999;
     private const string Marker = "occurrences=";
+    private const string LastSeenMarker = ";lastSeen=";
+    private const string Stamp = "yyyy-MM-ddTHH:mm:ss.fff'Z'";
 
     private readonly string _root;
     private readonly DiagnosticFileWriter _writer;
@@ -242,7 +245,7 @@ internal sealed class OccurrenceCountingWriter
         lock (_gate)
         {
             var key = (diagnostic.Category, fingerprint);
-            if (_index.TryGetValue(key, out var indexed) && TryIncrement(indexed))
+            if (_index.TryGetValue(key, out var indexed) && TryIncrement(indexed, diagnostic.OccurredAtUtc))
             {
                 return;
             }
@@ -252,7 +255,7 @@ internal sealed class OccurrenceCountingWriter
             if (TryFind(path, fingerprint, out var found))
             {
                 _index[key] = found;
-                if (TryIncrement(found))
+                if (TryIncrement(found, diagnostic.OccurredAtUtc))
                 {
                     return;
                 }
@@ -304,14 +307,15 @@ internal sealed class OccurrenceCountingWriter
     }
 
     /// <summary>
-    /// Raises the occurrence count of an already written record and flushes it.
+    /// Raises the occurrence count of an already written record, with the time it was last seen,
+    /// and flushes it.
     ///
     /// <para>
     /// The count is verified against the file rather than trusted on its own, because the
     /// cleanup sweep may have replaced the file between one occurrence and the next.
     /// </para>
     /// </summary>
-    private static bool TryIncrement(Indexed indexed)
+    private static bool TryIncrement(Indexed indexed, DateTime seenAtUtc)
     {
         if (indexed.Count >= MaxCount)
         {
@@ -323,9 +327,10 @@ internal sealed class OccurrenceCountingWriter
 
         var next = indexed.Count + 1;
         var current = Encoding.ASCII.GetBytes(
-            indexed.Count.ToString("D" + CountDigits, CultureInfo.InvariantCulture));
+            indexed.Count.ToString("D" + CountDigits, CultureInfo.InvariantCulture) + LastSeenMarker);
         var replacement = Encoding.ASCII.GetBytes(
-            next.ToString("D" + CountDigits, CultureInfo.InvariantCulture));
+            next.ToString("D" + CountDigits, CultureInfo.InvariantCulture) + LastSeenMarker
+            + seenAtUtc.ToString(Stamp, CultureInfo.InvariantCulture));
         try
         {
             using var stream = new FileStream(
@@ -333,7 +338,7 @@ internal sealed class OccurrenceCountingWriter
                 FileMode.Open,
                 FileAccess.ReadWrite,
                 FileShare.ReadWrite);
-            if (stream.Length < indexed.CountOffset + CountDigits)
+            if (stream.Length < indexed.CountOffset + replacement.Length)
             {
                 return false;
             }
@@ -342,7 +347,7 @@ internal sealed class OccurrenceCountingWriter
             // a small window ahead of the offset is enough to confirm they are still together;
             // the exact digits are then compared again immediately before they are replaced.
             var window = Math.Max(0, indexed.CountOffset - 256);
-            var before = new byte[indexed.CountOffset + CountDigits - window];
+            var before = new byte[indexed.CountOffset + current.Length - window];
             stream.Seek(window, SeekOrigin.Begin);
             stream.ReadExactly(before);
             var context = Encoding.UTF8.GetString(before);
@@ -352,7 +357,7 @@ internal sealed class OccurrenceCountingWriter
             }
 
             var exactOffset = (int)(indexed.CountOffset - window);
-            if (!before.AsSpan(exactOffset, CountDigits).SequenceEqual(current))
+            if (!before.AsSpan(exactOffset, current.Length).SequenceEqual(current))
             {
                 return false;
             }
@@ -439,6 +444,7 @@ internal sealed class OccurrenceCountingWriter
             ? new Dictionary<string, string>(StringComparer.Ordinal)
             : new Dictionary<string, string>(diagnostic.Fields, StringComparer.Ordinal);
         fields["occurrences"] = count.ToString("D" + CountDigits, CultureInfo.InvariantCulture);
+        fields["lastSeen"] = diagnostic.OccurredAtUtc.ToString(Stamp, CultureInfo.InvariantCulture);
         return diagnostic with { Fields = fields };
     }
 

@@ -29,8 +29,8 @@ public sealed record DiagnosticEvent
     /// The event as one line: date, time, level, category, message, then
     /// <c>correlationId=</c>, <c>fingerprint=</c> and the <c>fields=</c> block
     /// (<c>name=value</c> joined by ';'), the layout <see cref="DiagnosticIndexEntry"/> reads back.
-    /// The <c>occurrences</c> field leads the block, so its digits sit right after the fingerprint;
-    /// the rest follow by name, so the same event always renders the same line. Values are
+    /// The <c>occurrences</c> field leads the block, so its digits sit right after the fingerprint,
+    /// and <c>lastSeen</c> follows it, so both can be rewritten in place; the rest follow by name, so the same event always renders the same line. Values are
     /// redacted here (<see cref="DiagnosticRedaction"/>), and line breaks are written as <c>\n</c>.
     /// </summary>
     public string Render()
@@ -49,7 +49,7 @@ public sealed record DiagnosticEvent
         if (Fields is { Count: > 0 })
         {
             var ordered = Fields
-                .OrderBy(field => field.Key == "occurrences" ? 0 : 1)
+                .OrderBy(field => field.Key switch { "occurrences" => 0, "lastSeen" => 1, _ => 2 })
                 .ThenBy(field => field.Key, StringComparer.Ordinal)
                 .Select(field => field.Key + "=" + OneLine(DiagnosticRedaction.Redact(field.Key, field.Value)));
             line.Append(" fields=").AppendJoin(';', ordered);

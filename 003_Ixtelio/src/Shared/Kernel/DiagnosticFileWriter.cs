@@ -18,6 +18,7 @@ public sealed class DiagnosticFileWriter
     private const string CorrelationMarker = " correlationId=";
     private const string FieldsMarker = " fields=";
     private const string OccurrencesField = "occurrences=";
+    private const string LastSeenField = "lastSeen=";
 
     private static readonly UTF8Encoding Utf8 = new(encoderShouldEmitUTF8Identifier: false);
 
@@ -169,8 +170,8 @@ public sealed class DiagnosticFileWriter
 
     /// <summary>
     /// One rendered line as a summary of its own occurrences: the prefix without its correlation
-    /// id, the fields without the count, which becomes the summary's count. Null for a line that
-    /// carries no fingerprint.
+    /// id, the fields without the count and the last occurrence's time, which become the summary's
+    /// count and last seen. Null for a line that carries no fingerprint.
     /// </summary>
     private static DiagnosticIndexEntry? Summary(string line, string source, long offset)
     {
@@ -191,6 +192,7 @@ public sealed class DiagnosticFileWriter
 
         var values = fieldsAt < 0 ? [] : line[(fieldsAt + FieldsMarker.Length)..].Split(';');
         var occurrences = values.FirstOrDefault(value => value.StartsWith(OccurrencesField, StringComparison.Ordinal));
+        var last = values.FirstOrDefault(value => value.StartsWith(LastSeenField, StringComparison.Ordinal));
         var count = occurrences is not null
             && int.TryParse(occurrences.AsSpan(OccurrencesField.Length), NumberStyles.None, CultureInfo.InvariantCulture, out var counted)
                 ? counted
@@ -208,10 +210,16 @@ public sealed class DiagnosticFileWriter
             Key = fingerprint,
             Fingerprint = fingerprint,
             Prefix = prefix,
-            ProducerFields = string.Join(";", values.Where(value => !ReferenceEquals(value, occurrences))),
+            ProducerFields = string.Join(";", values.Where(value => !ReferenceEquals(value, occurrences) && !ReferenceEquals(value, last))),
             Count = count,
             FirstSeen = seen,
-            LastSeen = seen,
+            LastSeen = last is not null && DateTime.TryParse(
+                last.AsSpan(LastSeenField.Length),
+                CultureInfo.InvariantCulture,
+                DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal,
+                out var lastSeen)
+                    ? lastSeen
+                    : seen,
             Source = source,
             Offset = offset,
         };

@@ -91,8 +91,9 @@ public sealed partial class DeviceCameraPage : Page
         }
 
         // Ids from an earlier enumeration may be gone, so the selection is cleared and
-        // ApplyDevices picks a lone camera again.
+        // ApplyDevices picks a lone camera again; the picker shows none.
         _selectedId = null;
+        DeviceSelect.SelectedValue = null;
         ApplyDevices();
         ShowState(_groups.Count == 0 ? DeviceCameraState.NoCamera : DeviceCameraState.Stopped);
     }

@@ -127,7 +127,7 @@ public sealed partial class CamerasPage : IxtelioReadPage
                     : IxtelioDialogResult.Refused(ReadFailureText.WriteMessage(result.Failure, _strings, "local_camera_forbidden_write"));
             },
         }.ShowAsync();
-        // A success notice and reload follow only a Closed outcome.
+        // A success notice and reload follow only a Succeeded outcome.
         if (saved == IxtelioDialogOutcome.Succeeded)
         {
             ShowNotice(_strings.Format("local_camera_registered", form.CameraName), IxtelioTone.Ok);

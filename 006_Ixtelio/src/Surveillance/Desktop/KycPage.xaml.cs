@@ -786,8 +786,8 @@ public sealed partial class KycPage : IxtelioReadPage
         var outcome = await dialog.ShowAsync();
         // The password is cleared from the form on every outcome, including cancel and refusal.
         form.Clear();
-        // Both checks are needed: a refused write can still end as Closed, and then updated stays
-        // null and the state shown is left unchanged.
+        // Only a Succeeded outcome with the write's answer in updated changes the state shown; any
+        // other outcome leaves it unchanged.
         if (outcome != IxtelioDialogOutcome.Succeeded || updated == null) return;
         _security = updated;
         _securityFailure = null;
