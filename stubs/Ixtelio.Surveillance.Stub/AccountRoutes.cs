@@ -139,7 +139,7 @@ internal static class AccountRoutes
                 var me = Me(context);
                 var kyc = KycStubRoutes.Profile(s, me, self: true);
                 return Ok(new KycOwnProfileView(me.Id, me.Email, "Active", me.Standing, s.TenantId, s.Tenant.DisplayName,
-                    me.ManagerEmail, me.Has("kyc.review"), kyc.State, kyc.PendingCount, kyc.UpdatedAtUtc));
+                    me.ManagerEmail!, me.Has("kyc.review"), kyc.State, kyc.PendingCount, kyc.UpdatedAtUtc));
             }
         });
 

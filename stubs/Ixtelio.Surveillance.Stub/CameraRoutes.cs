@@ -233,7 +233,7 @@ internal static class CameraRoutes
                 return Ok(s.Endpoints.Where(e => e.ConnectionState != "Retired").Select(Seen).Select(e =>
                 {
                     long? quiet = e.LastSeenAtUtc is { } seen ? (long)(now - seen).TotalSeconds : null;
-                    return new CameraHealthResult(e.Id, e.Name, e.ConnectionState, e.LastSeenAtUtc, quiet, "",
+                    return new CameraHealthResult(e.Id, e.Name, e.ConnectionState, e.LastSeenAtUtc, quiet, s.Maintenance.GetValueOrDefault(e.Id, ""),
                         e.ConnectionState != "Online" || quiet is null || quiet > s.HealthSilenceSeconds);
                 }).ToList());
             }
@@ -245,7 +245,7 @@ internal static class CameraRoutes
 
         api.MapGet("/wall/snapshot", () =>
         {
-            lock (s) return Ok(new WallSnapshotResponse(DateTimeOffset.UtcNow, s.Wall.Displays.ToList(), s.Wall.Groups.ToList(), s.Wall.Scopes.ToList(), []));
+            lock (s) return Ok(new WallSnapshotResponse(DateTimeOffset.UtcNow, s.Wall.Displays.ToList(), s.Wall.Groups.ToList(), s.Wall.Scopes.ToList(), s.Wall.Takeovers.ToList()));
         });
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the surveillance host (a server this project does not have): verification (KYC)
-// for the member's own profile and for reviewers. A field moves Empty/Draft -> PendingReview on
-// submit, back to Draft on withdraw, to Approved or Rejected on a decision and to Reopened on a
+// for the member's own profile and for reviewers. A field starts as an unanswered Draft; an answered
+// Draft moves to PendingReview on submit, back to Draft on withdraw, to Approved or Rejected on a decision and to Reopened on a
 // reopen; the profile's state and summary are worked out from its fields on every read.
 using Ixtelio.Shared.Contracts.Surveillance;
 using static Ixtelio.Surveillance.Stub.StubHost;
@@ -167,7 +167,7 @@ internal static class KycStubRoutes
             required.Count == 0 ? 100 : Count("Approved") * 100 / required.Count);
         var updated = subject.KycUpdatedAtUtc ?? subject.Kyc.Values.SelectMany(a => new[] { a.SubmittedAtUtc, a.DecidedAtUtc }).Max();
         return new KycProfileView(subject.Id, subject.Email, state, self || viewer?.Id == subject.Id, reviewing, self,
-            fields.Any(f => f.State != "Empty"), fields.Count(f => f.State == "PendingReview"), updated, sections,
+            subject.Kyc.Values.Any(answer => answer.IsAnswered), fields.Count(f => f.State == "PendingReview"), updated, sections,
             subject.Documents.Select(document => document.View()).ToList(), summary);
     }
 
@@ -222,7 +222,7 @@ internal static class KycStubRoutes
 
         if (submit)
         {
-            var drafts = me.Kyc.Values.Where(answer => answer.State == "Draft").ToList();
+            var drafts = me.Kyc.Values.Where(answer => answer.State == "Draft" && answer.IsAnswered).ToList();
             if (drafts.Count == 0)
                 return Refuse(409, "kyc.nothing-to-submit", "There is nothing to submit.");
             foreach (var answer in drafts)

@@ -17,6 +17,7 @@ public sealed class StubState
     public List<KycSectionSeed> KycSections { get; set; } = [];
     public List<Member> Members { get; set; } = [];
     public List<EndpointResponse> Endpoints { get; set; } = [];
+    public Dictionary<Guid, string> Maintenance { get; set; } = [];
     public List<EventResponse> Events { get; set; } = [];
     public List<RecordingResponse> Recordings { get; set; } = [];
     public List<LocationNodeResult> Places { get; set; } = [];
@@ -91,7 +92,7 @@ public sealed class Member
     public string Password { get; set; } = "";
     public string Standing { get; set; } = "User";
     public Guid? ParentUserId { get; set; }
-    public string ManagerEmail { get; set; } = "";
+    public string? ManagerEmail { get; set; }
     public List<string> Rights { get; set; } = [];
     public bool EmailOtp { get; set; }
     public bool TwoFactor { get; set; }
@@ -117,12 +118,14 @@ public sealed class KycAnswer
 {
     public string? LiveText { get; set; }
     public string? ProposedText { get; set; }
-    public string State { get; set; } = "Empty";
+    public string State { get; set; } = "Draft";
     public Guid? LiveDocumentId { get; set; }
     public Guid? ProposedDocumentId { get; set; }
     public DateTimeOffset? SubmittedAtUtc { get; set; }
     public DateTimeOffset? DecidedAtUtc { get; set; }
     public string? DecisionReason { get; set; }
+
+    public bool IsAnswered => LiveText is not null || ProposedText is not null || LiveDocumentId is not null || ProposedDocumentId is not null;
 }
 
 public sealed record KycSectionSeed(string Key, string TitleKey, List<KycFieldSeed> Fields);
@@ -146,7 +149,7 @@ public sealed class KycDocumentSeed
     public KycDocumentView View() => new(DocumentId, FileName, ContentType, Content.LongLength, DocumentTypeLabelKey, Status, ScannedAtUtc, DecisionReason);
 }
 
-public sealed record WallSeed(List<WallDisplayStateResponse> Displays, List<WallGroupResponse> Groups, List<string> Scopes);
+public sealed record WallSeed(List<WallDisplayStateResponse> Displays, List<WallGroupResponse> Groups, List<string> Scopes, List<WallTakeoverResponse> Takeovers);
 
 public sealed class ViewingSession
 {

@@ -112,7 +112,7 @@ public class StringKeysTests
     private static string Placeholders(string? text)
         => string.Join(",", Regex.Matches(text ?? string.Empty, @"\{\d+\}").Select(match => match.Value).Distinct().Order());
 
-    private static Dictionary<string, string> Texts(string language)
+    internal static Dictionary<string, string> Texts(string language)
         => XDocument.Load(Path.Combine(Root, "006_Ixtelio", "src", "Surveillance", "Desktop", "Strings", language, "Strings.resw"))
             .Root!.Elements("data").ToDictionary(data => (string)data.Attribute("name")!, data => (string?)data.Element("value") ?? string.Empty);
 

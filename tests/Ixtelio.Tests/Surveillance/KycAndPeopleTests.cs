@@ -1,5 +1,6 @@
 using Ixtelio.Shared.Contracts.Surveillance;
 using Ixtelio.Surveillance.Desktop;
+using Ixtelio.Tests.Strings;
 using Xunit;
 
 namespace Ixtelio.Tests.Surveillance;
@@ -24,6 +25,24 @@ public sealed class KycAndPeopleTests(StandInHost host) : IClassFixture<StandInH
         Assert.Equal("PendingReview", State(submitted.Value, "identity/phone"));
         Assert.Equal("Draft", State(withdrawn.Value, "identity/phone"));
         Assert.Equal("Draft", State((await api.OwnKycAsync(CancellationToken.None)).Value, "identity/phone"));
+    }
+
+    [Theory]
+    [InlineData("en")]
+    [InlineData("hi")]
+    public async Task Every_label_and_field_state_a_profile_sends_reads_in_both_languages(string language)
+    {
+        var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
+        var profile = (await api.OwnKycAsync(CancellationToken.None)).Value!;
+
+        var fields = profile.Sections.SelectMany(section => section.Fields).ToList();
+        var keys = profile.Sections.Select(section => section.TitleKey)
+            .Concat(fields.SelectMany(field => field.Options.Select(option => option.LabelKey).Append(field.LabelKey).Append(field.HintKey)))
+            .Concat(fields.Select(field => KycLabels.FieldStateKey(field.State) ?? field.State))
+            .Concat(profile.Documents.Select(document => document.DocumentTypeLabelKey));
+        var texts = StringKeysTests.Texts(language);
+
+        Assert.Empty(keys.Where(key => string.IsNullOrWhiteSpace(texts.GetValueOrDefault(key))));
     }
 
     [Fact]
