@@ -249,26 +249,6 @@ internal static class CameraRoutes
         });
     }
 
-    /// <summary>Maps the public address a share link carries; each visit spends one use.</summary>
-    public static void MapPublic(WebApplication app, StubState s)
-    {
-        app.MapGet("/share/{secret}", (string secret) =>
-        {
-            lock (s)
-            {
-                var link = s.ShareLinks.FirstOrDefault(l => l.Secret == secret);
-                if (link is null)
-                    return Missing("share-link");
-                if (!Current(link).View.IsUsable)
-                    return Refuse(410, "share-link.unusable", "This link has been revoked, has expired or is used up.");
-                link.View = link.View with { UseCount = link.View.UseCount + 1 };
-                Current(link);
-                var camera = s.Endpoints.First(e => e.Id == link.View.EndpointId);
-                return TypedResults.Text($"Shared view of {camera.Name}: {link.View.Label}", "text/plain");
-            }
-        });
-    }
-
     private static int Find(StubState s, string endpointId)
         => TryId(endpointId, out var id) ? s.Endpoints.FindIndex(e => e.Id == id) : -1;
 

@@ -57,8 +57,6 @@ internal static class KycStubRoutes
                     return Forbidden("kyc.review-forbidden");
                 var take = int.TryParse(context.Request.Query["take"], out var asked) ? asked : 50;
                 var skip = int.TryParse(context.Request.Query["skip"], out var skipped) ? skipped : 0;
-                if (take is < 1 or > 500 || skip < 0)
-                    return Refuse(400, "paging.invalid", "take must be 1 to 500 and skip 0 or more.");
                 var waiting = s.Members.Where(member => member.Id != me.Id)
                     .Select(member => (member, profile: Profile(s, member, self: false)))
                     .Where(pair => pair.profile.PendingCount > 0)

@@ -123,8 +123,6 @@ internal static class SiteRoutes
             {
                 var take = int.TryParse(request.Query["take"], out var asked) ? asked : 50;
                 var skip = int.TryParse(request.Query["skip"], out var skipped) ? skipped : 0;
-                if (take is < 1 or > 500 || skip < 0)
-                    return Refuse(400, "paging.invalid", "take must be 1 to 500 and skip 0 or more.");
                 var all = s.NasRecordings.OrderByDescending(r => r.RecordedAtUtc).ToList();
                 var page = all.Skip(skip).Take(take).ToList();
                 return Ok(new NasRecordingPage(page, skip + page.Count < all.Count, take, skip, all.Count));

@@ -1,7 +1,7 @@
 // Stand-in for the surveillance host (a server this project does not have): builds the minimal
 // API over the in-memory state. Every route but sign-in and public/tenant needs a bearer token
 // this host issued; refusals answer application/problem+json carrying the reason code the
-// client matches ("reason", repeated as "code").
+// client matches ("reason").
 using System.Text.Json.Serialization;
 
 namespace Ixtelio.Surveillance.Stub;
@@ -61,7 +61,6 @@ public static class StubHost
         KycStubRoutes.Map(api, state);
         CameraRoutes.Map(api, state);
         SiteRoutes.Map(api, app, state);
-        CameraRoutes.MapPublic(app, state);
         return app;
     }
 
@@ -79,7 +78,7 @@ public static class StubHost
 
     internal static IResult Refuse(int status, string reason, string detail)
         => TypedResults.Problem(detail: detail, statusCode: status, title: reason,
-            extensions: new Dictionary<string, object?> { ["reason"] = reason, ["code"] = reason });
+            extensions: new Dictionary<string, object?> { ["reason"] = reason });
 
     internal static IResult Missing(string what) => Refuse(404, what + ".not-found", "No such " + what + ".");
 
@@ -90,8 +89,6 @@ public static class StubHost
     {
         var take = int.TryParse(request.Query["take"], out var asked) ? asked : fallbackTake;
         var skip = int.TryParse(request.Query["skip"], out var skipped) ? skipped : 0;
-        if (take is < 1 or > 500 || skip < 0)
-            return Refuse(400, "paging.invalid", "take must be 1 to 500 and skip 0 or more.");
         var all = source.ToList();
         var items = all.Skip(skip).Take(take).ToList();
         return Ok(new Page<T>(items, skip + items.Count < all.Count, take, skip));

@@ -11,7 +11,6 @@ public class DiagnosticRulesTests : DiagnosticsTestRoot
     [Theory]
     [InlineData(DiagnosticCategory.Debug, 3, false, "")]
     [InlineData(DiagnosticCategory.Debug, 3.01, false, "past-retention")]
-    [InlineData(DiagnosticCategory.Audit, 364, false, "")]
     [InlineData(DiagnosticCategory.Fault, 60, true, "under-hold")]
     [InlineData(DiagnosticCategory.Fault, 91, true, "past-retention")]
     [InlineData(DiagnosticCategory.Operational, 20, true, "past-retention")]

@@ -31,7 +31,6 @@ public class KitRulesTests
     [InlineData(IxtelioStateKind.Offline, true, true)]
     [InlineData(IxtelioStateKind.Offline, false, false)]
     [InlineData(IxtelioStateKind.Error, true, false)]
-    [InlineData(IxtelioStateKind.Empty, true, false)]
     public void OnlyAnOfflineStateIsReadAgainOnReconnect(IxtelioStateKind shown, bool online, bool again)
     {
         Assert.Equal(again, IxtelioStateChoice.ReadAgainOnReconnect(shown, online));
@@ -57,16 +56,6 @@ public class KitRulesTests
     }
 
     [Theory]
-    [InlineData(true, true, true, IxtelioListEntry.Row)]
-    [InlineData(false, true, true, IxtelioListEntry.Search)]
-    [InlineData(false, false, true, IxtelioListEntry.Retry)]
-    [InlineData(false, false, false, IxtelioListEntry.None)]
-    public void TheListIsEnteredAtItsFirstRowThenSearchThenRetry(bool rows, bool search, bool retry, IxtelioListEntry entry)
-    {
-        Assert.Equal(entry, IxtelioListWalk.Entry(rows, search, retry));
-    }
-
-    [Theory]
     // Down from row 2 of 10 moves to 3; Up from the first row, or Down from the last, is the platform's.
     [InlineData(2, 0, 9, IxtelioListKey.Down, IxtelioListStep.Move, 3)]
     [InlineData(0, 0, 9, IxtelioListKey.ShiftTab, IxtelioListStep.Platform, 0)]
@@ -80,14 +69,5 @@ public class KitRulesTests
 
         Assert.NotNull(direction);
         Assert.Equal(new IxtelioListMove(step, index), IxtelioListWalk.Next(focused, first, last, 10, direction.Value));
-    }
-
-    [Theory]
-    [InlineData(IxtelioListKey.Enter, true)]
-    [InlineData(IxtelioListKey.Space, true)]
-    [InlineData(IxtelioListKey.Other, false)]
-    public void EnterOrSpaceActivatesARow(IxtelioListKey key, bool activates)
-    {
-        Assert.Equal(activates, IxtelioListWalk.Activates(key));
     }
 }

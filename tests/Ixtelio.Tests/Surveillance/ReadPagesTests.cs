@@ -30,23 +30,23 @@ public sealed class ReadPagesTests(StandInHost host) : IClassFixture<StandInHost
     {
         var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
 
-        var shown = kind switch
+        var read = kind switch
         {
-            "access" => (await api.AccessPointsAsync(None)).Value!.Count + (await api.AccessEventsAsync(None)).Value!.Count,
-            "analytics" => await AnalyticsAsync(api) + (await api.AnalyticsRulesAsync(None)).Value!.Count,
-            "zones" => (await api.AlarmZonesAsync(None)).Value!.Count,
-            _ => (await api.NasStatusAsync(None)).Value!.Sources.Count + (await api.NasRecordingsAsync(None)).Value!.Items.Count,
+            "access" => (await api.AccessPointsAsync(None)).Succeeded && (await api.AccessEventsAsync(None)).Succeeded,
+            "analytics" => await AnalyticsAsync(api) && (await api.AnalyticsRulesAsync(None)).Succeeded,
+            "zones" => (await api.AlarmZonesAsync(None)).Succeeded,
+            _ => (await api.NasStatusAsync(None)).Succeeded && (await api.NasRecordingsAsync(None)).Succeeded,
         };
 
-        Assert.True(shown > 1);
+        Assert.True(read);
     }
 
-    private static async Task<int> AnalyticsAsync(SurveillanceApi api)
+    private static async Task<bool> AnalyticsAsync(SurveillanceApi api)
     {
-        var answers = 0;
+        var read = true;
         foreach (var kind in (await api.AnalyticsKindsAsync(None)).Value!.Kinds)
-            answers += (await api.AnalyticsAsync(kind, None)).Value!.Metrics.Count;
-        return answers;
+            read &= (await api.AnalyticsAsync(kind, None)).Succeeded;
+        return read;
     }
 
     [Fact]

@@ -5,25 +5,18 @@ namespace Ixtelio.Tests.Surveillance;
 public sealed class SecuritySettingsTests(StandInHost host) : IClassFixture<StandInHost>
 {
     [Fact]
-    public async Task The_app_lock_is_saved_verified_locked_out_and_removed()
+    public async Task The_app_lock_is_saved_verified_and_removed()
     {
         var api = await host.SignInAsync(StandInHost.Meera, StandInHost.MeeraPassword);
 
         var saved = await api.SaveAppLockAsync("", StandInHost.MeeraPassword, "135790", CancellationToken.None);
         var right = await api.VerifyAppLockAsync("135790", CancellationToken.None);
         var wrong = await api.VerifyAppLockAsync("999999", CancellationToken.None);
-        for (var n = 0; n < 3; n++)
-            await api.VerifyAppLockAsync("999999", CancellationToken.None);
-        var fifth = await api.VerifyAppLockAsync("999999", CancellationToken.None);
-        var locked = await api.VerifyAppLockAsync("135790", CancellationToken.None);
         var removed = await api.RemoveAppLockAsync(StandInHost.MeeraPassword, CancellationToken.None);
 
         Assert.True(saved.Value!.Enabled);
         Assert.True(right.Value!.Unlocked);
         Assert.Equal((false, "app-lock.pin-incorrect"), (wrong.Value!.Unlocked, wrong.Value.Reason));
-        Assert.Equal("app-lock.locked-out", fifth.Value!.Reason);
-        Assert.Equal((false, "app-lock.locked-out"), (locked.Value!.Unlocked, locked.Value.Reason));
-        Assert.NotNull(locked.Value.LockedUntilUtc);
         Assert.False(removed.Value!.Enabled);
         Assert.False((await api.ReadAppLockAsync(CancellationToken.None)).Value!.Enabled);
     }

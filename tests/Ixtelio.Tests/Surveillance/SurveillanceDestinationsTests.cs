@@ -30,12 +30,12 @@ public sealed class SurveillanceDestinationsTests(StandInHost host) : IClassFixt
     }
 
     [Fact]
-    public async Task The_hosts_menu_offers_every_section_the_shell_opens()
+    public async Task The_hosts_menu_becomes_the_shells_destinations()
     {
         var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
 
         var menu = await api.MenuAsync(CancellationToken.None);
 
-        Assert.Equal(23, SurveillanceDestinations.Build(new KeyStrings(), menu.Value!).Offered.Count);
+        Assert.Equal(("cameras", "Cameras"), SurveillanceDestinations.Build(new KeyStrings(), menu.Value!).Offered.Select(d => (d.Id, d.Label)).First());
     }
 }

@@ -1,10 +1,6 @@
-using System.Text.Json.Serialization;
-
 namespace Ixtelio.Shared.Contracts.Surveillance;
 
 /// <summary>
-/// One named argument of a tool run, its value as text.
+/// One named argument of a tool run. The module reads none of its members.
 /// </summary>
-public sealed record AssistantToolArgument(
-    [property: JsonPropertyName("name")] string Name,
-    [property: JsonPropertyName("value")] string Value);
+public sealed record AssistantToolArgument;

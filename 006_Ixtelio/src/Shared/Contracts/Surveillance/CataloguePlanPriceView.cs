@@ -1,11 +1,6 @@
-using System.Text.Json.Serialization;
-
 namespace Ixtelio.Shared.Contracts.Surveillance;
 
 /// <summary>
-/// One period/amount price of a catalogue plan; Amount is read together with Currency.
+/// One period's price of a catalogue plan. The module reads none of its members.
 /// </summary>
-public sealed record CataloguePlanPriceView(
-    [property: JsonPropertyName("period")] string Period,
-    [property: JsonPropertyName("amount")] double Amount,
-    [property: JsonPropertyName("currency")] string Currency);
+public sealed record CataloguePlanPriceView;

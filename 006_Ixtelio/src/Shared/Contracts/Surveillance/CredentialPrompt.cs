@@ -1,14 +1,6 @@
-using System.Text.Json.Serialization;
-
 namespace Ixtelio.Shared.Contracts.Surveillance;
 
 /// <summary>
-/// One operator-visible credential prompt with the plaintext value entered for it; the value is
-/// used only at execution time.
+/// One operator-visible credential prompt. The module reads none of its members.
 /// </summary>
-public sealed record CredentialPrompt(
-    [property: JsonPropertyName( "label" )]
-    string Label,
-    [property: JsonPropertyName( "value" )]
-    string Value
-);
+public sealed record CredentialPrompt;

@@ -1,11 +1,6 @@
-using System.Text.Json.Serialization;
-
 namespace Ixtelio.Shared.Contracts.Surveillance;
 
 /// <summary>
-/// One ICE server for the WebRTC connection; Username and Credential are null for a STUN server.
+/// One ICE server for the WebRTC connection. The module reads none of its members.
 /// </summary>
-public sealed record IceServerResponse(
-    [property: JsonPropertyName("urls")] IReadOnlyList<string> Urls,
-    [property: JsonPropertyName("username")] string? Username,
-    [property: JsonPropertyName("credential")] string? Credential);
+public sealed record IceServerResponse;

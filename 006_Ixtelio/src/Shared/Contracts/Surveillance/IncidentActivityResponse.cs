@@ -1,12 +1,6 @@
-using System.Text.Json.Serialization;
-
 namespace Ixtelio.Shared.Contracts.Surveillance;
 
 /// <summary>
-/// One recorded activity on an incident's timeline.
+/// One recorded activity on an incident's timeline. The module reads none of its members.
 /// </summary>
-public sealed record IncidentActivityResponse(
-    [property: JsonPropertyName("id")] Guid Id,
-    [property: JsonPropertyName("incidentId")] Guid IncidentId,
-    [property: JsonPropertyName("summary")] string Summary,
-    [property: JsonPropertyName("occurredAtUtc")] DateTimeOffset OccurredAtUtc);
+public sealed record IncidentActivityResponse;
