@@ -13,6 +13,8 @@ public sealed class CameraDirectoryTests(StandInHost host) : IClassFixture<Stand
     public async Task A_cameras_last_seen_time_reads_in_the_local_zone()
     {
         var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
+        var zone = Environment.GetEnvironmentVariable("TZ");
+        // On Linux a zone away from UTC makes a second conversion show; Windows keeps the machine's zone.
         Environment.SetEnvironmentVariable("TZ", "Asia/Kolkata");
         TimeZoneInfo.ClearCachedData();
         try
@@ -20,11 +22,12 @@ public sealed class CameraDirectoryTests(StandInHost host) : IClassFixture<Stand
             var rows = CameraRowProjection.Build((await api.ListCamerasAsync(CancellationToken.None)).Value!, new KeyStrings());
 
             var quay = rows.Single(row => row.Name == "Quay north");
-            Assert.Equal("local_cameras_lastseen|" + new DateTime(2026, 12, 17, 4, 42, 0).ToString("g", CultureInfo.CurrentCulture), quay.LastSeenText);
+            var seen = new DateTimeOffset(2026, 12, 16, 23, 12, 0, TimeSpan.Zero).LocalDateTime;
+            Assert.Equal("local_cameras_lastseen|" + seen.ToString("g", CultureInfo.CurrentCulture), quay.LastSeenText);
         }
         finally
         {
-            Environment.SetEnvironmentVariable("TZ", null);
+            Environment.SetEnvironmentVariable("TZ", zone);
             TimeZoneInfo.ClearCachedData();
         }
     }
