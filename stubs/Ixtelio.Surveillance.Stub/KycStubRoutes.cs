@@ -1,7 +1,8 @@
 // Stand-in for the surveillance host (a server this project does not have): verification (KYC)
-// for the member's own profile and for reviewers. A field starts as an unanswered Draft; an answered
-// Draft moves to PendingReview on submit, back to Draft on withdraw, to Approved or Rejected on a decision and to Reopened on a
-// reopen; the profile's state and summary are worked out from its fields on every read.
+// for the member's own profile and for reviewers. A field starts as an unanswered Draft; an
+// answered Draft moves to PendingReview on submit, back to Draft on withdraw, to Approved or
+// Rejected on a decision and to Reopened on a reopen; the profile's state and summary are
+// worked out from its fields on every read.
 using Ixtelio.Shared.Contracts.Surveillance;
 using static Ixtelio.Surveillance.Stub.StubHost;
 

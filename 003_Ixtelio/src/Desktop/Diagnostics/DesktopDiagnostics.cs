@@ -215,8 +215,8 @@ public sealed class DesktopDiagnostics : IDiagnosticSink, IDisposable
 /// <see cref="DiagnosticFileWriter"/> with a fixed-width occurrence count; each later occurrence
 /// with the same category and shape fingerprint raises that count, and sets the fixed-width time
 /// of the last occurrence after it, in place in the category's current file instead of being
-/// written again. When the counted record can no longer be found
-/// where it was, the occurrence is written as a new record.
+/// written again. When the counted record can no longer be found where it was, the occurrence is
+/// written as a new record.
 /// </summary>
 internal sealed class OccurrenceCountingWriter
 {

@@ -198,13 +198,7 @@ public sealed class DiagnosticFileWriter
                 ? counted
                 : 1;
         var stamp = prefix.Split(' ', 3);
-        var seen = DateTime.TryParse(
-            stamp[0] + "T" + stamp[1],
-            CultureInfo.InvariantCulture,
-            DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal,
-            out var parsed)
-                ? parsed
-                : DateTime.MinValue;
+        var seen = Time(stamp[0] + "T" + stamp[1]) ?? DateTime.MinValue;
         return new DiagnosticIndexEntry
         {
             Key = fingerprint,
@@ -213,15 +207,15 @@ public sealed class DiagnosticFileWriter
             ProducerFields = string.Join(";", values.Where(value => !ReferenceEquals(value, occurrences) && !ReferenceEquals(value, last))),
             Count = count,
             FirstSeen = seen,
-            LastSeen = last is not null && DateTime.TryParse(
-                last.AsSpan(LastSeenField.Length),
-                CultureInfo.InvariantCulture,
-                DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal,
-                out var lastSeen)
-                    ? lastSeen
-                    : seen,
+            LastSeen = last is not null && Time(last[LastSeenField.Length..]) is { } lastSeen ? lastSeen : seen,
             Source = source,
             Offset = offset,
         };
     }
+
+    /// <summary>A written UTC time, or null when the text is not one.</summary>
+    private static DateTime? Time(string text)
+        => DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out var parsed)
+            ? parsed
+            : null;
 }
