@@ -120,9 +120,17 @@ public sealed class IxtelioDialog
         _body.ClearError();
         _running = true;
 
-        // An exception thrown here escapes this async void handler with the dialog still busy and
-        // unable to close.
-        var result = await PrimaryAction();
+        // An action that throws counts as a refusal with its message, so the dialog leaves its
+        // busy state and can still be closed.
+        IxtelioDialogResult result;
+        try
+        {
+            result = await PrimaryAction();
+        }
+        catch (Exception error)
+        {
+            result = IxtelioDialogResult.Refused(error.Message);
+        }
 
         // _running must be cleared before Hide, or the Closing handler would cancel the close.
         _running = false;

@@ -144,6 +144,7 @@ public sealed partial class IxtelioReadList : UserControl
         _rows = rows;
         _shown = PageSize;
         _failureWords = null;
+        _phase = Phase.Rows;
         ApplyFilter();
         // A key that is no longer shown, or lies past the first page, falls back to the first row.
         // When no row had the focus, the focus is not moved at all.
@@ -287,8 +288,12 @@ public sealed partial class IxtelioReadList : UserControl
             ? _rows
             : _rows.Where(row => SearchTextOf(row).Contains(query, System.StringComparison.CurrentCultureIgnoreCase)).ToList();
         // The phase depends on _rows, not on _matches: a search that finds nothing stays in Rows,
-        // and ShowState's default branch turns it into the no-result state.
-        _phase = _rows.Count > 0 ? Phase.Rows : Phase.Empty;
+        // and ShowState's default branch turns it into the no-result state. A read still loading
+        // or failed keeps its state until ShowRows.
+        if (_phase is Phase.Rows or Phase.Empty)
+        {
+            _phase = _rows.Count > 0 ? Phase.Rows : Phase.Empty;
+        }
         Render();
     }
 

@@ -79,6 +79,9 @@ namespace Ixtelio.Desktop.Kit.Controls
                 BrandRail.Background = _railBackground;
                 RailProduct.Foreground = _railForeground;
                 RailPromise.Foreground = _railForeground;
+                SubmitButton.ClearValue(Microsoft.UI.Xaml.Controls.Control.BackgroundProperty);
+                SubmitButton.ClearValue(Microsoft.UI.Xaml.Controls.Control.ForegroundProperty);
+                SubmitText.ClearValue(Microsoft.UI.Xaml.Controls.TextBlock.ForegroundProperty);
             }
 
             RailBrand.SetBrand(_brand, _logo, inverse: true);
