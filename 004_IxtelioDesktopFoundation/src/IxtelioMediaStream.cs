@@ -217,7 +217,11 @@ public sealed class IxtelioMediaStream : IRandomAccessStream
         }
         finally
         {
-            _gate.Release();
+            // A stream disposed while this fetch ran has already disposed the gate.
+            if (!_disposed)
+            {
+                _gate.Release();
+            }
         }
     }
 }
