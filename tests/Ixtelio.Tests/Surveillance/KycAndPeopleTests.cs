@@ -27,6 +27,18 @@ public sealed class KycAndPeopleTests(StandInHost host) : IClassFixture<StandInH
         Assert.Equal("Draft", State((await api.OwnKycAsync(CancellationToken.None)).Value, "identity/phone"));
     }
 
+    [Fact]
+    public async Task Clearing_a_saved_required_answer_is_a_problem_on_submit()
+    {
+        var api = await host.SignInAsync(StandInHost.Asha, StandInHost.AshaPassword);
+        var drafts = KycDraft.Build((await api.OwnKycAsync(CancellationToken.None)).Value!);
+        var saved = drafts.First(field => field.View.IsRequired && !field.IsDocument && field.Baseline.Length > 0 && field.Offers("Submit"));
+
+        saved.Text = " ";
+
+        Assert.Contains(KycDraft.Problems(drafts, submit: true), problem => problem.Field == saved && problem.Key == "local_kyc_required_error");
+    }
+
     [Theory]
     [InlineData("en")]
     [InlineData("hi")]

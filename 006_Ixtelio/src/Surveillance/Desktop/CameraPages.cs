@@ -319,7 +319,9 @@ internal sealed class DeviceCameraPreview : IDisposable
             player.Pause();
             // The element lets go of the player before it is disposed.
             _surface.SetMediaPlayer(null);
+            var source = player.Source as IDisposable;
             player.Source = null;
+            source?.Dispose();
             player.Dispose();
         }
         else

@@ -174,8 +174,8 @@ public sealed partial class CamerasPage : IxtelioReadPage
     async void OnLoaded(object sender, RoutedEventArgs e)
     {
         // Loaded can fire again when the page is re-attached; only the first load fetches, later
-        // refreshes are explicit.
-        if (_loadedOnce) return;
+        // refreshes are explicit. A load cut off by leaving the page left it busy and runs again.
+        if (_loadedOnce && !RefreshButton.IsBusy) return;
         _loadedOnce = true;
         await LoadAsync();
     }

@@ -66,7 +66,7 @@ public static class KycDraft
 
         var text = field.Text.Trim();
         if (text.Length == 0)
-            return submit && field.View.IsRequired && field.Baseline.Length == 0 ? new KycDraftProblem(field, "local_kyc_required_error") : null;
+            return submit && field.View.IsRequired ? new KycDraftProblem(field, "local_kyc_required_error") : null;
         // A MaxLength of zero or less means no limit. The count uses trimmed text.
         if (field.View.MaxLength > 0 && text.Length > field.View.MaxLength)
             return new KycDraftProblem(field, "local_kyc_length_error", field.View.MaxLength);

@@ -152,8 +152,9 @@ public sealed partial class KycPage : IxtelioReadPage
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
         // Loaded can fire again when the page is re-inserted into the tree. Only the first time
-        // triggers a load; later loads come from Refresh, Retry or a write.
-        if (_loadedOnce) return;
+        // triggers a load; later loads come from Refresh, Retry or a write. A load cut off by
+        // leaving the page left it busy and runs again.
+        if (_loadedOnce && !_busy) return;
         _loadedOnce = true;
         await LoadAsync();
     }
@@ -471,9 +472,11 @@ public sealed partial class KycPage : IxtelioReadPage
     {
         if (_profile?.CanReview != true) return;
         // Uses the write token, so it is cancelled by the next write and cancels any write still
-        // running. It has no replacement check and writes its answer straight into the queue
+        // running. A cancelled answer is dropped; any other is written straight into the queue
         // state.
-        var answer = await _api.KycQueueAsync(200, 0, WriteToken());
+        var token = WriteToken();
+        var answer = await _api.KycQueueAsync(200, 0, token);
+        if (token.IsCancellationRequested) return;
         _queue = answer.Value;
         _queueFailure = answer.Failure;
         Render();

@@ -97,8 +97,9 @@ public sealed partial class LivePage : IxtelioReadPage
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
-        // Only the first Loaded reads; coming back to the page keeps the list already shown.
-        if (_loadedOnce)
+        // Only the first Loaded reads; coming back to the page keeps the list already shown. A read
+        // cut off by leaving the page left it busy and runs again.
+        if (_loadedOnce && !RefreshButton.IsBusy)
         {
             return;
         }
@@ -274,7 +275,9 @@ public sealed partial class LivePage : IxtelioReadPage
         _viewing = null;
         var watched = _watching is not null;
         _watching = null;
+        var source = Player.Source as IDisposable;
         Player.Source = null;
+        source?.Dispose();
         ViewerPanel.Visibility = Visibility.Collapsed;
         if (viewing is not null)
         {

@@ -615,8 +615,8 @@ public sealed partial class NativeReadPage : IxtelioReadPage
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
         // Loaded can fire again when the page is re-inserted; only the first time triggers the
-        // initial read.
-        if (_loadedOnce) return;
+        // initial read. A read cut off by leaving the page left it busy and runs again.
+        if (_loadedOnce && !_busy) return;
         _loadedOnce = true;
         await LoadAsync();
     }

@@ -96,8 +96,9 @@ public sealed partial class PeoplePage : IxtelioReadPage
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
-        // Only the first Loaded event starts a load; later ones keep the rows already shown.
-        if (_loadedOnce)
+        // Only the first Loaded event starts a load; later ones keep the rows already shown. A load
+        // cut off by leaving the page left it busy and runs again.
+        if (_loadedOnce && !RefreshButton.IsBusy)
         {
             return;
         }

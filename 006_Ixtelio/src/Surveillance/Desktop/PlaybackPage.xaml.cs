@@ -133,8 +133,9 @@ public sealed partial class PlaybackPage : IxtelioReadPage
 
     private async void OnLoaded(object sender, RoutedEventArgs e)
     {
-        // Only the first Loaded reads; coming back to the page keeps the lists already shown.
-        if (_loadedOnce)
+        // Only the first Loaded reads; coming back to the page keeps the lists already shown. A
+        // read cut off by leaving the page left it busy and runs again.
+        if (_loadedOnce && !RefreshButton.IsBusy)
         {
             return;
         }
@@ -364,7 +365,9 @@ public sealed partial class PlaybackPage : IxtelioReadPage
         _play?.Cancel();
         _play = null;
         _playing = null;
+        var source = Player.Source as IDisposable;
         Player.Source = null;
+        source?.Dispose();
         ViewerPanel.Visibility = Visibility.Collapsed;
         _media?.Stream.Dispose();
         _media = null;

@@ -117,9 +117,14 @@ public sealed partial class ShellPage : Page
     {
         // A repeated Loaded cancels the earlier branding request before starting a new one.
         _brand?.Cancel();
-        _brand = new CancellationTokenSource();
+        var branding = _brand = new CancellationTokenSource();
         // A null tenant leaves the default branding in place; the menu still loads.
-        var tenant = (await _api.PublicTenantAsync(_brand.Token)).Value;
+        var tenant = (await _api.PublicTenantAsync(branding.Token)).Value;
+        // Unloading, or a newer Loaded, cancelled this one; the next Loaded loads the menu.
+        if (branding.IsCancellationRequested)
+        {
+            return;
+        }
         if (tenant is not null)
         {
             // The brand's own display name comes first, with the tenant's display name as
@@ -271,6 +276,7 @@ public sealed partial class ShellPage : Page
         if (first is not null)
         {
             _unavailableFirstId = null;
+            LeaveCurrent();
             _currentId = first;
             _hasChosen = true;
             ShowCurrent();

@@ -30,7 +30,10 @@ internal static class SurveillanceMedia
         var result = await AdaptiveMediaSource.CreateFromUriAsync(uri, client);
         // A failed open yields null rather than an exception.
         if (result.Status != AdaptiveMediaSourceCreationStatus.Success || result.MediaSource is null)
+        {
+            client.Dispose();
             return null;
+        }
 
         return WinrtMedia.CreateFromAdaptiveMediaSource(result.MediaSource);
     }
