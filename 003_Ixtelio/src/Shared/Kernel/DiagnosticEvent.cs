@@ -31,7 +31,8 @@ public sealed record DiagnosticEvent
     /// (<c>name=value</c> joined by ';'), the layout <see cref="DiagnosticIndexEntry"/> reads back.
     /// The <c>occurrences</c> field leads the block, so its digits sit right after the fingerprint,
     /// and <c>lastSeen</c> follows it, so both can be rewritten in place; the rest follow by name,
-    /// so the same event always renders the same line. Values are redacted here (<see cref="DiagnosticRedaction"/>), and line breaks are written as <c>\n</c>.
+    /// so the same event always renders the same line. Values are redacted here
+    /// (<see cref="DiagnosticRedaction"/>), and line breaks are written as <c>\n</c>.
     /// </summary>
     public string Render()
     {
