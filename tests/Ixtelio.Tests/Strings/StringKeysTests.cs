@@ -113,7 +113,7 @@ public class StringKeysTests
         => string.Join(",", Regex.Matches(text ?? string.Empty, @"\{\d+\}").Select(match => match.Value).Distinct().Order());
 
     internal static Dictionary<string, string> Texts(string language)
-        => XDocument.Load(Path.Combine(Root, "006_Ixtelio", "src", "Surveillance", "Desktop", "Strings", language, "Strings.resw"))
+        => XDocument.Load(Path.Combine(Root, "src", "Ixtelio.Surveillance.Desktop", "Strings", language, "Strings.resw"))
             .Root!.Elements("data").ToDictionary(data => (string)data.Attribute("name")!, data => (string?)data.Element("value") ?? string.Empty);
 
     private static string FindRoot(string directory)
