@@ -99,7 +99,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
             builder.Append("Items = ");
             // Uses the list's own ToString, which for common list types prints the type name
             // rather than the elements.
-            builder.Append((object)(this.Items));
+            builder.Append(this.Items);
             builder.Append(", HasMore = ");
             builder.Append(HasMore.ToString());
             builder.Append(", Take = ");
@@ -128,7 +128,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
             // Compares Items with the list's Equals, which for common list types is reference
             // equality. Two pages holding equal elements in separate lists are therefore not
             // equal.
-            return (object)this == (object)other || ((object)other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlarmPanelResult>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
+            return (object)this == (object)other || (other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlarmPanelResult>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
         }
 
         /// <summary>

@@ -98,7 +98,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
             builder.Append("Items = ");
             // Appends the list's ToString, which for typical list types gives its type name, not
             // the zones.
-            builder.Append((object)(this.Items));
+            builder.Append(this.Items);
             builder.Append(", HasMore = ");
             builder.Append(HasMore.ToString());
             builder.Append(", Take = ");
@@ -126,7 +126,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
         {
             // Items are matched through the list's Equals, typically reference equality, so equal
             // zones held in different list instances make the pages unequal.
-            return (object)this == (object)other || ((object)other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlarmZoneResult>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
+            return (object)this == (object)other || (other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlarmZoneResult>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
         }
 
         /// <summary>

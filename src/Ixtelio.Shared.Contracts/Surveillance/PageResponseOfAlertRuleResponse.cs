@@ -98,7 +98,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
             builder.Append("Items = ");
             // Prints the list's ToString, which for standard list types is its type name rather
             // than the rules themselves.
-            builder.Append((object)(this.Items));
+            builder.Append(this.Items);
             builder.Append(", HasMore = ");
             builder.Append(HasMore.ToString());
             builder.Append(", Take = ");
@@ -126,7 +126,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
         {
             // Items use the list's Equals, normally reference equality, so identical rules in two
             // distinct lists still make the pages differ.
-            return (object)this == (object)other || ((object)other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlertRuleResponse>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
+            return (object)this == (object)other || (other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlertRuleResponse>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
         }
 
         /// <summary>

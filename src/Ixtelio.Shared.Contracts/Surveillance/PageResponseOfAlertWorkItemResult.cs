@@ -98,7 +98,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
             builder.Append("Items = ");
             // Appends the list's ToString, which for usual list types shows the type name rather
             // than the work items.
-            builder.Append((object)(this.Items));
+            builder.Append(this.Items);
             builder.Append(", HasMore = ");
             builder.Append(HasMore.ToString());
             builder.Append(", Take = ");
@@ -125,7 +125,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
         {
             // Items are compared through the list's Equals, usually reference equality, so two
             // pages with the same work items in separate lists compare unequal.
-            return (object)this == (object)other || ((object)other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlertWorkItemResult>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
+            return (object)this == (object)other || (other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AlertWorkItemResult>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
         }
 
         /// <summary>

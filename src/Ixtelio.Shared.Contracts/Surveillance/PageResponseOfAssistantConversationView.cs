@@ -98,7 +98,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
             builder.Append("Items = ");
             // Appends the list's ToString, which for ordinary list types is the type name rather
             // than the conversations.
-            builder.Append((object)(this.Items));
+            builder.Append(this.Items);
             builder.Append(", HasMore = ");
             builder.Append(HasMore.ToString());
             builder.Append(", Take = ");
@@ -126,7 +126,7 @@ namespace Ixtelio.Shared.Contracts.Surveillance
         {
             // Conversations are compared by the list's Equals, typically reference equality, so
             // the same conversations held in separate lists make the pages unequal.
-            return (object)this == (object)other || ((object)other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AssistantConversationView>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
+            return (object)this == (object)other || (other is not null && this.EqualityContract == other.EqualityContract && System.Collections.Generic.EqualityComparer<System.Collections.Generic.IReadOnlyList<AssistantConversationView>>.Default.Equals(this._items, other._items) && System.Collections.Generic.EqualityComparer<bool>.Default.Equals(this._hasMore, other._hasMore) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._take, other._take) && System.Collections.Generic.EqualityComparer<int>.Default.Equals(this._skip, other._skip));
         }
 
         /// <summary>

@@ -812,44 +812,44 @@ public static class SurveillanceRoutes
     /// <summary>operator own fuller-name + picture (form-data multipart) — mirrors <c>SurveillanceUsersApi.MeProfilePath</c>; composed under the versioned API base.</summary>
     public const string MeProfile = "api/v1/surveillance/me/profile";
 
-    /// <summary>desk own-account KYC application read — mirrors <c>SurancceKycApi.MeKycPath</c>; composed under the versioned API base.</summary>
+    /// <summary>desk own-account KYC application read — mirrors <c>SurveillanceKycApi.MeKycPath</c>; composed under the versioned API base.</summary>
     public const string MeKyc = "api/v1/surveillance/me/kyc";
 
-    /// <summary>desk own-account KYC draft autosave — mirrors <c>SurancceKycApi.MeKycDraftPath</c>; composed under the versioned API base.</summary>
+    /// <summary>desk own-account KYC draft autosave — mirrors <c>SurveillanceKycApi.MeKycDraftPath</c>; composed under the versioned API base.</summary>
     public const string MeKycDraft = "api/v1/surveillance/me/kyc/draft";
 
-    /// <summary>desk own-account KYC submission (edit the same document + Submitted event) — mirrors <c>SurancceKycApi.MeKycSubmitPath</c>; composed under the versioned API base.</summary>
+    /// <summary>desk own-account KYC submission (edit the same document + Submitted event) — mirrors <c>SurveillanceKycApi.MeKycSubmitPath</c>; composed under the versioned API base.</summary>
     public const string MeKycSubmit = "api/v1/surveillance/me/kyc/submit";
 
-    /// <summary>desk own-account KYC submission withdrawal (returns to draft) — mirrors <c>SurancceKycApi.MeKycWithdrawPath</c>; composed under the versioned API base.</summary>
+    /// <summary>desk own-account KYC submission withdrawal (returns to draft) — mirrors <c>SurveillanceKycApi.MeKycWithdrawPath</c>; composed under the versioned API base.</summary>
     public const string MeKycWithdraw = "api/v1/surveillance/me/kyc/withdraw";
 
-    /// <summary>desk own-account KYC document attach (numbered, idempotent metadata + chunked content) — mirrors <c>SurancceKycApi.MeKycDocumentsPath</c>; composed under the versioned API base.</summary>
+    /// <summary>desk own-account KYC document attach (numbered, idempotent metadata + chunked content) — mirrors <c>SurveillanceKycApi.MeKycDocumentsPath</c>; composed under the versioned API base.</summary>
     public const string MeKycDocuments = "api/v1/surveillance/me/kyc/documents";
 
     /// <summary>
     /// desk own-account KYC document metadata-and-vaulted-content download (the own-download exception, registered bypass-eligible
     /// against the live grant/pin/role via KycDocumentDownloadGateMiddleware) — mirrors
-    /// <c>SurancceKycApi.MeKycDocumentsContentTemplate</c>.
+    /// <c>SurveillanceKycApi.MeKycDocumentsContentTemplate</c>.
     /// </summary>
     public static string MeKycDocumentsContentByDocumentId(string documentId)
         => "api/v1/surveillance/me/kyc/documents/" + Uri.EscapeDataString(documentId) + "/content";
 
-    /// <summary>desk verifier KYC review read (one operator's own + the operator's case roster + governed per-field verifications + documents + proposals) — mirrors <c>SurancceKycApi.KycQueuePath</c>; composed under the versioned API base.</summary>
+    /// <summary>desk verifier KYC review read (one operator's own + the operator's case roster + governed per-field verifications + documents + proposals) — mirrors <c>SurveillanceKycApi.KycQueuePath</c>; composed under the versioned API base.</summary>
     public const string KycQueue = "api/v1/surveillance/kyc/queue";
 
-    /// <summary>desk verifier KYC review read (one operator's own + the operator's case roster + governed per-field verifications + documents + proposals) — mirrors <c>SurancceKycApi.KycByUserIdTemplate</c>.</summary>
+    /// <summary>desk verifier KYC review read (one operator's own + the operator's case roster + governed per-field verifications + documents + proposals) — mirrors <c>SurveillanceKycApi.KycByUserIdTemplate</c>.</summary>
     public static string KycByUserId(string userId) => "api/v1/surveillance/kyc/" + Uri.EscapeDataString(userId);
 
-    /// <summary>desk verifier KYC per-field decision (baseline — a change the operator themselves proposed returns the checked 409 SrvkDto problem) — mirrors <c>SurancceKycApi.KycFieldsDecisionTemplate</c>.</summary>
+    /// <summary>desk verifier KYC per-field decision (baseline — a change the operator themselves proposed returns the checked 409 SrvkDto problem) — mirrors <c>SurveillanceKycApi.KycFieldsDecisionTemplate</c>.</summary>
     public static string KycFieldsDecisionByUserIdSectionField(string userId, string section, string @field)
         => "api/v1/surveillance/kyc/" + Uri.EscapeDataString(userId) + "/fields/" + Uri.EscapeDataString(section) + "/" + Uri.EscapeDataString(@field) + "/decision";
 
-    /// <summary>desk verifier KYC per-field reopen (baseline) — mirrors <c>SurancceKycApi.KycFieldsReopenTemplate</c>.</summary>
+    /// <summary>desk verifier KYC per-field reopen (baseline) — mirrors <c>SurveillanceKycApi.KycFieldsReopenTemplate</c>.</summary>
     public static string KycFieldsReopenByUserIdSectionField(string userId, string section, string @field)
         => "api/v1/surveillance/kyc/" + Uri.EscapeDataString(userId) + "/fields/" + Uri.EscapeDataString(section) + "/" + Uri.EscapeDataString(@field) + "/reopen";
 
-    /// <summary>desk verifier KYC document content read (metadata-and-vaulted-content audit, baseline) — mirrors <c>SurancceKycApi.KycDocumentsContentTemplate</c>.</summary>
+    /// <summary>desk verifier KYC document content read (metadata-and-vaulted-content audit, baseline) — mirrors <c>SurveillanceKycApi.KycDocumentsContentTemplate</c>.</summary>
     public static string KycDocumentsContentByUserIdDocumentId(string userId, string documentId)
         => "api/v1/surveillance/kyc/" + Uri.EscapeDataString(userId) + "/documents/" + Uri.EscapeDataString(documentId) + "/content";
 
@@ -1311,7 +1311,7 @@ public static class SurveillanceRoutes
     /// <summary>desk surveillance-billing (the admin refund-ground administration — anchored tolerant-filter read + guarded user-authored Draft create; the Pair-D closed-world entry) — mirrors <c>SurveillanceBillingApi.BillingAdminRefundGroundsPath</c>.</summary>
     public const string BillingAdminRefundGrounds = "api/v1/surveillance/billing/admin/refund-grounds";
 
-    /// <summary>desk surveillance-billing (the caller's own documents read — P3b) — mirrors <c>SurveillanceBillingApi.BillingDocumentsPath</c>.</summary>
+    /// <summary>desk surveillance-billing (the caller's own documents read) — mirrors <c>SurveillanceBillingApi.BillingDocumentsPath</c>.</summary>
     public const string BillingDocuments = "api/v1/surveillance/billing/documents";
 
     /// <summary>desk surveillance-billing (the admin reconciliation-run read: header echo + per-namespace comparison rows, newest-first) — mirrors <c>SurveillanceBillingApi.BillingAdminReconciliationRunsPath</c>.</summary>
@@ -1320,7 +1320,7 @@ public static class SurveillanceRoutes
     /// <summary>desk surveillance-billing (the admin whole-ledger money-conformance read: the operator-only ledger flows comparison, a rubix-owned account bucketing → Frontend-Defined mapping → rubix ledger flows income-statement-flow figure comparison per bucket, and a date-range-walk transfer-class enumeration over the clock's period-cutover → observed-state) — mirrors <c>SurveillanceBillingApi.BillingAdminReportsMoneyPath</c>.</summary>
     public const string BillingAdminReportsMoney = "api/v1/surveillance/billing/admin/reports/money";
 
-    /// <summary>desk surveillance-billing (offer + active subscription terms — platform truth, nil outside an open window; publisher-admin-only creation via subscription_offers — P5b: offer refund-grace + per-tx refund terms; active vs latest-queued cleared terms; closed window → period-end cancel) — mirrors <c>SurveillanceBillingApi.BillingSubscriptionsTermsPath</c>.</summary>
+    /// <summary>desk surveillance-billing (offer + active subscription terms — platform truth, nil outside an open window; publisher-admin-only creation via subscription_offers — offer refund-grace + per-tx refund terms; active vs latest-queued cleared terms; closed window → period-end cancel) — mirrors <c>SurveillanceBillingApi.BillingSubscriptionsTermsPath</c>.</summary>
     public const string BillingSubscriptionsTerms = "api/v1/surveillance/billing/subscriptions/terms";
 
     /// <summary>desk surveillance-billing (the caller's subscriptions read) — mirrors <c>SurveillanceBillingApi.BillingSubscriptionsPath</c>.</summary>

@@ -5,5 +5,5 @@ namespace Ixtelio.Shared.Contracts.Surveillance;
 /// <summary>
 /// Request body that switches a report on or off via "isEnabled".
 /// </summary>
-public sealed record SetEnabledReportRequest(
+public sealed record SetReportEnabledRequest(
     [property: JsonPropertyName("isEnabled")] bool IsEnabled);
