@@ -1,6 +1,6 @@
 namespace Ixtelio.Shared.Kernel;
 
-/// <summary>What one retention sweep decided for one category (<c>diag-010</c>).</summary>
+/// <summary>What one retention sweep decided for one category.</summary>
 public sealed record DiagnosticCategorySweep
 {
     public required DiagnosticCategory Category { get; init; }

@@ -1,7 +1,7 @@
 namespace Ixtelio.Shared.Kernel;
 
 /// <summary>
-/// Reclaims space when the diagnostics volume runs short (<c>diag-010</c>).
+/// Reclaims space when the diagnostics volume runs short.
 /// </summary>
 /// <remarks>
 /// While free space is under the minimum, closed files are deleted oldest first, whatever their

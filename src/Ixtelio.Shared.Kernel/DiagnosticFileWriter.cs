@@ -5,8 +5,7 @@ namespace Ixtelio.Shared.Kernel;
 
 /// <summary>
 /// Writes diagnostics to their category's current file under the root and keeps the root in
-/// order: rotation, the retention sweep with its disk-pressure pass, and the index
-/// (<c>diag-010</c>).
+/// order: rotation, the retention sweep with its disk-pressure pass, and the index.
 /// </summary>
 /// <remarks>
 /// Writes and sweeps are serialized, so a file is never archived or deleted halfway through an

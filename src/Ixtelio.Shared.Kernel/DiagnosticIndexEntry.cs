@@ -23,8 +23,8 @@ internal sealed class DiagnosticIndexEntry
 
     /// <summary>
     /// The fingerprint this entry was summarized under. Read from the indexed line, so re-aggregating
-    /// never depends on any plugin still being loaded (<c>obs-014</c>); <see langword="null"/> only
-    /// for an index line written before <c>diag-005</c>, which <see cref="DiagnosticIndexEntry.Parse"/>
+    /// never depends on any plugin still being loaded; <see langword="null"/> only
+    /// for an index line written before fingerprints were stamped, which <see cref="DiagnosticIndexEntry.Parse"/>
     /// re-derives from the message.
     /// </summary>
     public string? Fingerprint { get; init; }
@@ -80,15 +80,15 @@ internal sealed class DiagnosticIndexEntry
         var values = markerAt < 0
             ? Array.Empty<string>()
             : line[(markerAt + FieldsMarker.Length)..].Split(';');
-        var producerFields = values.Length >= 5 ? values[^5..] : Array.Empty<string>();
-        var attribution = values.Length >= 5 ? values[..^5] : values;
-        var parsedProducerFields = new Dictionary<string, string>(StringComparer.Ordinal);
-        foreach (var field in producerFields)
+        var attribution = values.Length >= 5 ? values[^5..] : Array.Empty<string>();
+        var producerFields = values.Length >= 5 ? values[..^5] : values;
+        var parsedAttribution = new Dictionary<string, string>(StringComparer.Ordinal);
+        foreach (var field in attribution)
         {
             var equals = field.IndexOf('=', StringComparison.Ordinal);
             if (equals > 0)
             {
-                parsedProducerFields[field[..equals]] = field[(equals + 1)..];
+                parsedAttribution[field[..equals]] = field[(equals + 1)..];
             }
         }
 
@@ -100,18 +100,18 @@ internal sealed class DiagnosticIndexEntry
             Key = fingerprint ?? CategoryOf(prefix) + ":" + MessageOf(RestOf(prefix) ?? prefix),
             Fingerprint = fingerprint,
             Prefix = prefix,
-            ProducerFields = string.Join(";", attribution),
-            Count = Read(parsedProducerFields, "count", defaultValue: 1),
-            FirstSeen = ReadTime(parsedProducerFields, "firstSeen"),
-            LastSeen = ReadTime(parsedProducerFields, "lastSeen"),
-            Source = Read(parsedProducerFields, "source", string.Empty),
-            Offset = Read(parsedProducerFields, "offset", 0L),
+            ProducerFields = string.Join(";", producerFields),
+            Count = Read(parsedAttribution, "count", defaultValue: 1),
+            FirstSeen = ReadTime(parsedAttribution, "firstSeen"),
+            LastSeen = ReadTime(parsedAttribution, "lastSeen"),
+            Source = Read(parsedAttribution, "source", string.Empty),
+            Offset = Read(parsedAttribution, "offset", 0L),
         };
     }
 
     /// <summary>
     /// The key a result must be grouped under: the fingerprint the diagnostic was summarized under,
-    /// recovered from the prefix when the line predates <c>diag-005</c>.
+    /// recovered from the prefix when the line predates the fingerprint stamp.
     /// </summary>
     /// <remarks>
     /// An old line has no fingerprint stamp, so its key is only the category and wording. Deriving

@@ -57,11 +57,11 @@ internal static class DiagnosticIndexRotation
     private static void Trim(string directory, int maxRotated)
     {
         // The current index is excluded by name so trimming never removes the live file.
-        var validTicks = Directory.EnumerateFiles(directory, "diagnostics-index-*.log")
+        var backups = Directory.EnumerateFiles(directory, "diagnostics-index-*.log")
             .Where(name => !name.EndsWith("diagnostics-index-current.log", StringComparison.Ordinal))
             .OrderByDescending(name => name, StringComparer.Ordinal)
             .ToArray();
-        foreach (var surplus in validTicks.Skip(maxRotated))
+        foreach (var surplus in backups.Skip(maxRotated))
         {
             try
             {

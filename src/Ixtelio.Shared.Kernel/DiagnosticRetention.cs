@@ -1,7 +1,7 @@
 namespace Ixtelio.Shared.Kernel;
 
 /// <summary>
-/// How long a category's closed files are kept (<c>diag-008</c>).
+/// How long a category's closed files are kept.
 /// </summary>
 /// <remarks>
 /// A file is kept for <see cref="RetentionDays"/>; a held file, where holds are allowed, is kept

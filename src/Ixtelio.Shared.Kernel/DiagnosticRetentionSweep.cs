@@ -1,7 +1,7 @@
 namespace Ixtelio.Shared.Kernel;
 
 /// <summary>
-/// The outcome of one retention sweep, per category and in aggregate (<c>diag-010</c>).
+/// The outcome of one retention sweep, per category and in aggregate.
 /// </summary>
 /// <remarks>
 /// The report is the operator-visible and machine-readable truth of what the platform decided to
@@ -52,7 +52,7 @@ public sealed record DiagnosticSweepReport
 }
 
 /// <summary>
-/// Applies each category's declared retention policy to the diagnostics directory (<c>diag-010</c>).
+/// Applies each category's declared retention policy to the diagnostics directory.
 /// </summary>
 /// <remarks>
 /// Every closed file under a declaration is examined and is either deleted, kept, or deferred.
@@ -119,7 +119,7 @@ internal sealed class DiagnosticRetentionSweep
                     continue;
                 }
 
-                failures.Add(action with { Reason = "delete-failed" });
+                failures.Add(action with { Reason = DiagnosticSweepReason.DeleteFailed });
             }
 
             executed.Add(category with { Deletions = deleted, Failures = failures });
@@ -136,7 +136,7 @@ internal sealed class DiagnosticRetentionSweep
         // has no directory.
         if (!_retention.IsConfigured(category))
         {
-            return Skipped(category, "no-configured-retention");
+            return Skipped(category, DiagnosticSweepReason.NoConfiguredRetention);
         }
 
         var directory = DiagnosticFiles.DirectoryFor(_root, category);
@@ -148,7 +148,7 @@ internal sealed class DiagnosticRetentionSweep
 
         if (!DiagnosticFiles.IsCategoryDirectoryWalkable(_root, category))
         {
-            return Skipped(category, "category-not-walkable");
+            return Skipped(category, DiagnosticSweepReason.CategoryNotWalkable);
         }
 
         // Retention is resolved only for categories that reach this point.
@@ -178,11 +178,11 @@ internal sealed class DiagnosticRetentionSweep
             // deleted even while held.
             if (policy.HoldAllowed && DiagnosticFiles.IsUnderHold(file) && age <= TimeSpan.FromDays(policy.MaximumRetentionDays))
             {
-                deferrals.Add(Action(category, file, age, "under-hold"));
+                deferrals.Add(Action(category, file, age, DiagnosticSweepReason.UnderHold));
                 continue;
             }
 
-            deletions.Add(Action(category, file, age, "past-retention"));
+            deletions.Add(Action(category, file, age, DiagnosticSweepReason.PastRetention));
         }
 
         return new DiagnosticCategorySweep

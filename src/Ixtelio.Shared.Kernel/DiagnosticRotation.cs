@@ -3,7 +3,7 @@ using System.Globalization;
 namespace Ixtelio.Shared.Kernel;
 
 /// <summary>
-/// Archives a category's closed file when its runtime rotation rule fires (<c>diag-010</c>).
+/// Archives a category's closed file when its runtime rotation rule fires.
 /// </summary>
 /// <remarks>
 /// A category whose directory is not walkable is refused. The hold is moved to the archive name

@@ -1,7 +1,7 @@
 namespace Ixtelio.Shared.Kernel;
 
 /// <summary>
-/// Supplies each category's declared retention to the retention sweep (<c>diag-010</c>).
+/// Supplies each category's declared retention to the retention sweep.
 /// </summary>
 /// <remarks>
 /// An interface rather than a hard dependency for two reasons. The floor must
@@ -26,7 +26,7 @@ public interface IRetentionRegistry
 /// <remarks>
 /// This is the only registry the composition point can give the retention sweep without choosing a
 /// policy: each plugin that adopts diagnostics declares the retention it requires, and the
-/// platform's category registry is the union of those declarations (<c>diag-008</c>).
+/// platform's category registry is the union of those declarations.
 /// </remarks>
 public sealed class DeclaredRetentionRegistry : IRetentionRegistry
 {
@@ -46,7 +46,7 @@ public sealed class DeclaredRetentionRegistry : IRetentionRegistry
 /// <summary>
 /// Decorates a retention registry so that a failure to resolve a category's retention falls back to
 /// the safe default (<see cref="DiagnosticRetention.SafeDefault"/>, the no-policy floor) instead of
-/// leaving the category unswept (<c>diag-010</c>).
+/// leaving the category unswept.
 /// </summary>
 /// <remarks>
 /// The fallback must itself be safe: a registry that throws outright must not become a skip, because
