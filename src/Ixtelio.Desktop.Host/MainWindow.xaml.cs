@@ -123,7 +123,7 @@ public sealed partial class MainWindow
         // Light and Dark each pick one colour of a pair for every role, and the same four roles
         // fill all twelve title bar slots.
         bool dark = theme == ElementTheme.Dark;
-        Color page = theme == ElementTheme.Dark
+        Color page = dark
             ? Color.FromArgb(0xFF, 0x0B, 0x0F, 0x14)
             : Color.FromArgb(0xFF, 0xF7, 0xF9, 0xFB);
         Color text = dark

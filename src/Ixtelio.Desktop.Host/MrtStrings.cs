@@ -25,12 +25,12 @@ public sealed class MrtStrings : IIxtelioStrings
 	private string _language = "en";
 
 	/// <summary>Builds the lookup over the product's map and the host's own.</summary>
-	/// <param name="primaryResourceMap">The product's map, indexed with the application.</param>
+	/// <param name="priFileName">The product's resource file (.pri), indexed with the application.</param>
 	/// <param name="localResourceMap">The host's own map.</param>
-	public MrtStrings(string primaryResourceMap, string localResourceMap)
+	public MrtStrings(string priFileName, string localResourceMap)
 	{
 		_localMap = localResourceMap;
-		_manager = new ResourceManager(primaryResourceMap);
+		_manager = new ResourceManager(priFileName);
 		_context = _manager.CreateResourceContext();
 		// The context starts in English before any SetLanguage call.
 		_context.QualifierValues["Language"] = _language;
