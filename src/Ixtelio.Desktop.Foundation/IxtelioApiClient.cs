@@ -12,7 +12,7 @@ namespace Ixtelio.Desktop.Foundation;
 /// </summary>
 public sealed class IxtelioApiClient
 {
-    /// <summary>The fixed connect timeout; past it the platform counts as unreachable (plan §3, D3.6).</summary>
+    /// <summary>The fixed connect timeout; past it the platform counts as unreachable.</summary>
     private static readonly TimeSpan ConnectTimeout = TimeSpan.FromSeconds(10);
 
     private readonly SessionStore _session;

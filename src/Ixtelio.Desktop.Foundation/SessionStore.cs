@@ -34,8 +34,8 @@ public sealed class SessionStore
         Changed?.Invoke(this, EventArgs.Empty);
     }
 
-    /// <summary>The server refused the token (D2.4). Idempotent: only the first refusal raises the boundary,
-    /// so two concurrent 401s cannot flip the user back to sign-in mid-flow (plan §3).</summary>
+    /// <summary>The server refused the token. Idempotent: only the first refusal raises the boundary,
+    /// so two concurrent 401s cannot flip the user back to sign-in mid-flow.</summary>
     public void Refuse()
     {
         // A second refusal while already signed out by refusal returns early, so listeners see one

@@ -63,7 +63,7 @@ public static class UserMessages
 public enum ApiFailureKind
 {
     /// <summary>No path to the server at all: name resolution, TCP, TLS (closed hotel Wi-Fi included), or the
-    /// fixed Connect timeout (plan §3, D3.6).</summary>
+    /// fixed Connect timeout.</summary>
     Network,
 
     /// <summary>
@@ -74,15 +74,15 @@ public enum ApiFailureKind
     Forbidden,
 
     /// <summary>The platform would not hand out a customer token for this sign-in - an account or tenant
-    /// refusal, a rate limit, a lockout, or a malformed response (plan §4 Stage 2, D2.1).</summary>
+    /// refusal, a rate limit, a lockout, or a malformed response.</summary>
     Refused,
 
     /// <summary>The platform answered with a body it could not read as the shared ok/message/code envelope on
-    /// an endpoint that promises one. The plan's Malformed (§3, D3.6).</summary>
+    /// an endpoint that promises one.</summary>
     Malformed,
 
     /// <summary>The call was cancelled, not failed. A superseded search, or the ten-minute abandonment of the
-    /// verification model (plan §4 Stage 2 item 6).</summary>
+    /// verification model.</summary>
     Cancelled,
 
     /// <summary>The answer's status arrived but its body broke off while it was being read.</summary>
