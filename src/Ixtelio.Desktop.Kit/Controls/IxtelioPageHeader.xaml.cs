@@ -17,7 +17,7 @@ public sealed partial class IxtelioPageHeader : UserControl
     {
         // Stacked when the width is strictly below the breakpoint token; a width equal to it keeps
         // the side-by-side layout.
-        bool stacked = e.NewSize.Width < (double)IxtelioToken.Value("IxtelioBreakpointMobile");
+        bool stacked = e.NewSize.Width < IxtelioToken.Value("IxtelioBreakpointMobile");
         // Stacked, the actions take row 1 across both columns, and the title block also spans both
         // so it is not squeezed into the star column.
         Grid.SetColumn(ActionsHost, stacked ? 0 : 1);

@@ -18,7 +18,7 @@ namespace Ixtelio.Desktop.Kit.Controls;
 /// <summary>
 /// The list a host reads its data into. Loading and failure are states of that list, not
 /// replacements for the page, so the page's own banner (a save failure, say) stays visible
-/// while a read is in flight or has failed (5.7).
+/// while a read is in flight or has failed.
 /// </summary>
 public sealed partial class IxtelioReadList : UserControl
 {
@@ -112,7 +112,7 @@ public sealed partial class IxtelioReadList : UserControl
         return false;
     }
 
-    /// <summary>Fills the widget's reader-facing words (5.2). Until this is called the widget
+    /// <summary>Fills the widget's reader-facing words. Until this is called the widget
     /// shows none, whatever the host assigned.</summary>
     public void SetTexts(IxtelioReadListTexts texts)
     {
@@ -134,8 +134,8 @@ public sealed partial class IxtelioReadList : UserControl
     }
 
     /// <summary>Shows the rows it was given: keeps what the reader typed into the search and the
-    /// focused row, and starts over at the first page (5.3); opens a state when there are no rows
-    /// at all (5.2).</summary>
+    /// focused row, and starts over at the first page; opens a state when there are no rows
+    /// at all.</summary>
     public void ShowRows(IReadOnlyList<object> rows)
     {
         // Note the focus before the rows change, so a read that brought an unchanged list back
@@ -154,7 +154,7 @@ public sealed partial class IxtelioReadList : UserControl
         }
     }
 
-    /// <summary>Shows that the read failed, in place of the rows (5.7). The words, and the label
+    /// <summary>Shows that the read failed, in place of the rows. The words, and the label
     /// of the retry action, come from the host.</summary>
     public void ShowFailure(ApiFailureKind kind, IxtelioFailureWords words)
     {
@@ -184,7 +184,7 @@ public sealed partial class IxtelioReadList : UserControl
 
     /// <summary>Clears what the reader typed into the search. A host whose own data changed may
     /// do this in the change: the same text then names a different row, and a leftover filter
-    /// would hide a row the reader has no way to find (5.3).</summary>
+    /// would hide a row the reader has no way to find.</summary>
     public void ResetQuery()
     {
         _query = string.Empty;
@@ -244,7 +244,7 @@ public sealed partial class IxtelioReadList : UserControl
         ApplyFilter();
     }
 
-    /// <summary>Enter in the box, or its clear button (5.3): into the first row. A no-op when
+    /// <summary>Enter in the box, or its clear button: into the first row. A no-op when
     /// there is no row, so the clear button on an empty list leaves the focus where it is.</summary>
     private void OnSubmitted(object? sender, EventArgs e)
     {
@@ -255,7 +255,7 @@ public sealed partial class IxtelioReadList : UserControl
         }
     }
 
-    /// <summary>Shows the next page (5.4), and puts the reader where they can tell it ran.</summary>
+    /// <summary>Shows the next page, and puts the reader where they can tell it ran.</summary>
     /// <remarks>
     /// While rows are still hidden the "more" button stays and keeps the focus; once it is gone
     /// the focus goes to the first row of the new page.
@@ -279,7 +279,7 @@ public sealed partial class IxtelioReadList : UserControl
     }
 
     /// <summary>Folds the reader's search into what the list can show. An empty search shows
-    /// every row (5.3).</summary>
+    /// every row.</summary>
     private void ApplyFilter()
     {
         // Leading and trailing spaces are ignored, so a query of only spaces shows every row.
@@ -382,7 +382,7 @@ public sealed partial class IxtelioReadList : UserControl
             case Phase.Failure:
                 ShowFailureState(texts);
                 break;
-            default:               // _rows had rows, but the search found none (5.3)
+            default:               // _rows had rows, but the search found none
                 SetState(IxtelioStateKind.Empty, texts.EmptyIcon, texts.NoResultTitle, texts.NoResultBody, string.Empty);
                 break;
         }
@@ -450,7 +450,7 @@ public sealed partial class IxtelioReadList : UserControl
         {
             return;
         }
-        // A Tab or Shift+Tab that should leave the rows is left to the platform (5.1).
+        // A Tab or Shift+Tab that should leave the rows is left to the platform.
         if (LeavesTheRowsForThePlatform(key, container, XamlRoot))
         {
             return;
@@ -462,12 +462,12 @@ public sealed partial class IxtelioReadList : UserControl
         {
             return;
         }
-        // Only where the list acts: a keystroke the platform could act on too would do twice (5.1).
+        // Only where the list acts: a keystroke the platform could act on too would do twice.
         e.Handled = true;
         Reach(move.Index);
     }
 
-    /// <summary>Whether the platform should take this key (5.1): Shift+Tab from anything but the
+    /// <summary>Whether the platform should take this key: Shift+Tab from anything but the
     /// row itself, or Tab on the row itself when a part inside it can take the focus.</summary>
     private static bool LeavesTheRowsForThePlatform(IxtelioListKey key, ListViewItem container, XamlRoot? root)
     {
@@ -511,7 +511,7 @@ public sealed partial class IxtelioReadList : UserControl
     };
 
     /// <summary>Focuses the row at that index, scrolling it in and creating its container first.
-    /// Reports whether the jump worked (5.3).</summary>
+    /// Reports whether the jump worked.</summary>
     private bool Reach(int index)
     {
         if (index < 0 || index >= List.Items.Count)

@@ -46,13 +46,13 @@ public sealed partial class IxtelioShell : UserControl
             Brand.Text = _labels.Brand;
         }
 
-        if (_brand?.Palette()?.Primary is { } accent)
+        if (_brand?.Palette()?.Primary is { } primary)
         {
             // The palette's primary is packed as 0xAARRGGBB; for example 0xFF1A2B3C gives alpha
             // 255, red 0x1A, green 0x2B, blue 0x3C.
             BrandRule.Background = new SolidColorBrush(Windows.UI.Color.FromArgb(
-                (byte)((accent >> 24) & 0xFF), (byte)((accent >> 16) & 0xFF),
-                (byte)((accent >> 8) & 0xFF), (byte)(accent & 0xFF)));
+                (byte)((primary >> 24) & 0xFF), (byte)((primary >> 16) & 0xFF),
+                (byte)((primary >> 8) & 0xFF), (byte)(primary & 0xFF)));
             BrandRule.Visibility = Visibility.Visible;
         }
         else

@@ -56,10 +56,10 @@ namespace Ixtelio.Desktop.Kit.Controls
 
         private void ApplyBrand()
         {
-            var p = _brand?.Palette();
+            var palette = _brand?.Palette();
 
             RailProduct.Text = _brand?.DisplayName ?? _texts?.Product ?? RailProduct.Text;
-            if (p?.Primary is { } background && p.OnPrimary is { } letter)
+            if (palette?.Primary is { } background && palette.OnPrimary is { } letter)
             {
                 BrandRail.Background = new Microsoft.UI.Xaml.Media.SolidColorBrush(
                     Colour(background));
@@ -101,12 +101,12 @@ namespace Ixtelio.Desktop.Kit.Controls
 
         private void ResizeCenteredContent()
         {
-            var inconsequential = PageScroll.ViewportHeight
+            var innerHeight = PageScroll.ViewportHeight
                 - PageScroll.Padding.Top
                 - PageScroll.Padding.Bottom;
-            if (inconsequential > 0)
+            if (innerHeight > 0)
             {
-                CenterGrid.MinHeight = inconsequential;
+                CenterGrid.MinHeight = innerHeight;
             }
 
             var wide = ActualWidth
