@@ -6,7 +6,7 @@ namespace Ixtelio.Surveillance.Desktop;
 
 /// <summary>Keeps a device-camera selection that is still present
 /// across a camera refresh and otherwise falls back to the first
-/// camera (UI/§8).</summary>
+/// camera.</summary>
 public static class CameraSelection
 {
     /// <summary>Returns the id of the camera that should stay selected:

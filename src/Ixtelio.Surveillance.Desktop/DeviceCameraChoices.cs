@@ -6,7 +6,7 @@ namespace Ixtelio.Surveillance.Desktop;
 /// <summary>Pure decisions for the device-camera control surface.</summary>
 public static class DeviceCameraChoices
 {
-    /// <summary>Selector labels for enumerated devices (UI/§8); empty-named devices get a numbered fallback.</summary>
+    /// <summary>Selector labels for enumerated devices; empty-named devices get a numbered fallback.</summary>
     public static IReadOnlyList<string> Labels(IReadOnlyList<string> names, Func<int, string> fallback)
     {
         var labels = new List<string>(names.Count);
@@ -21,7 +21,7 @@ public static class DeviceCameraChoices
         return labels;
     }
 
-    /// <summary>Localized status label key of a device-camera state (UI/§8).</summary>
+    /// <summary>Localized status label key of a device-camera state.</summary>
     public static string StatusKey(DeviceCameraState state) => state switch
     {
         DeviceCameraState.NoCamera => "local_devicecamera_none",

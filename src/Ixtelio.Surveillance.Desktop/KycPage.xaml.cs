@@ -359,15 +359,15 @@ public sealed partial class KycPage : IxtelioReadPage
     private void BuildProfile()
     {
         var block = new StackPanel { Spacing = IxtelioToken.Value("IxtelioSpaceSnug") };
-        var v = _profile!;
-        block.Children.Add(new IxtelioStatePill { Label = KycLabels.Word(_strings, KycLabels.ProfileStateKey(v.KycState)), Tone = KycLabels.ProfileTone(v.KycState) });
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_person"), NameOf(v.Email));
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_standing"), KycLabels.Word(_strings, KycLabels.StandingKey(v.Standing)));
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_service"), v.TenantName.Length == 0 ? _strings.Get("local_people_none") : v.TenantName);
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_manager"), v.ManagerEmail ?? _strings.Get("local_kyc_not_recorded"));
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_account"), AccountWord(v.AccountState));
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_pending"), v.PendingCount == 0 ? _strings.Get("local_kyc_no_pending") : _strings.Format("local_kyc_queue_pending", v.PendingCount));
-        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_updated"), Moment(v.UpdatedAtUtc));
+        var profile = _profile!;
+        block.Children.Add(new IxtelioStatePill { Label = KycLabels.Word(_strings, KycLabels.ProfileStateKey(profile.KycState)), Tone = KycLabels.ProfileTone(profile.KycState) });
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_person"), NameOf(profile.Email));
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_standing"), KycLabels.Word(_strings, KycLabels.StandingKey(profile.Standing)));
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_service"), profile.TenantName.Length == 0 ? _strings.Get("local_people_none") : profile.TenantName);
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_manager"), profile.ManagerEmail ?? _strings.Get("local_kyc_not_recorded"));
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_account"), AccountWord(profile.AccountState));
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_pending"), profile.PendingCount == 0 ? _strings.Get("local_kyc_no_pending") : _strings.Format("local_kyc_queue_pending", profile.PendingCount));
+        IxtelioComposition.Fact(block, _strings.Get("local_kyc_profile_updated"), Moment(profile.UpdatedAtUtc));
         ProfileHost.Children.Add(IxtelioComposition.Panel(_strings.Get("local_kyc_profile_title"), block));
     }
 

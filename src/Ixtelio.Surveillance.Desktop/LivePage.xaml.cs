@@ -166,7 +166,7 @@ public sealed partial class LivePage : IxtelioReadPage
     {
         if (_cameras is not null)
         {
-            ReadList.ShowRows(_cameras.Select(Row).Cast<object>().ToList());
+            ReadList.ShowRows(_cameras.Select(Row).ToList());
             return;
         }
         // No cameras and no failure means the first read is still on its way.

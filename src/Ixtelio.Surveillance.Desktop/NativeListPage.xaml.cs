@@ -260,7 +260,7 @@ public sealed partial class NativeListPage : IxtelioReadPage
         Header.Subtitle = Subtitle();
         if (_value is not null)
         {
-            ReadList.ShowRows(_rows.Cast<object>().ToList());
+            ReadList.ShowRows(_rows.ToList());
         }
         else
         {

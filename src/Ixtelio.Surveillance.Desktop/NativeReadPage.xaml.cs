@@ -328,7 +328,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
             overview.Rules,
             _strings.Get("local_notifications_rules_denied"),
             _strings.Get("local_notifications_rules_empty"),
-            rules => rules.Select(rule => (UIElement)IxtelioComposition.Panel(
+            rules => rules.Select(rule => IxtelioComposition.Panel(
                 rule.Name,
                 IxtelioComposition.Stack(
                     IxtelioComposition.Body(rule.EventKinds),
@@ -339,7 +339,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
             overview.Deliveries,
             _strings.Get("local_notifications_deliveries_denied"),
             _strings.Get("local_notifications_deliveries_empty"),
-            deliveries => deliveries.Select(delivery => (UIElement)IxtelioComposition.Panel(
+            deliveries => deliveries.Select(delivery => IxtelioComposition.Panel(
                 MomentText.Format(delivery.CreatedAtUtc.UtcDateTime, _strings.Get("local_read_malformed")),
                 IxtelioComposition.Stack(
                     IxtelioComposition.Body(delivery.Channel),
@@ -420,7 +420,7 @@ public sealed partial class NativeReadPage : IxtelioReadPage
                         item.PinnedAtUtc.UtcDateTime, _strings.Get("local_read_malformed"))),
                     string.IsNullOrEmpty(item.Note)
                         ? new TextBlock()
-                        : (UIElement)IxtelioComposition.Body(item.Note))));
+                        : IxtelioComposition.Body(item.Note))));
     }
 
     private void BuildAccess(AccessOverview access)
@@ -434,12 +434,12 @@ public sealed partial class NativeReadPage : IxtelioReadPage
                     _strings.Format("local_access_point_type", AccessPointType(point.AccessPointType))))));
         Sections.Children.Add(Heading(_strings.Get("local_access_events")));
         EmptyNote(access.Events.Count, "local_access_events_empty");
-        foreach (var access_event in access.Events)
+        foreach (var accessEvent in access.Events)
             Sections.Children.Add(IxtelioComposition.Panel(
                 _strings.Get("local_access_event"),
                 CardStack(
-                    NativeState.Label(_strings, access_event.Decision), NativeState.Tone(access_event.Decision),
-                    MomentText.Format(access_event.OccurredAtUtc.UtcDateTime,
+                    NativeState.Label(_strings, accessEvent.Decision), NativeState.Tone(accessEvent.Decision),
+                    MomentText.Format(accessEvent.OccurredAtUtc.UtcDateTime,
                         _strings.Get("local_read_malformed")), null)));
     }
 

@@ -177,7 +177,7 @@ public sealed partial class PeoplePage : IxtelioReadPage
                     : " " + _strings.Get("local_people_readonly"));
         if (_tree is not null)
         {
-            ReadList.ShowRows(_rows.Cast<object>().ToList());
+            ReadList.ShowRows(_rows.ToList());
         }
         else
         {
@@ -245,9 +245,9 @@ public sealed partial class PeoplePage : IxtelioReadPage
         // kyc:0f8fad5b-d9cb-469f-a165-70867728950e passes the part after the four-character
         // prefix, and any other id is ignored.
         if (id.StartsWith("kyc:", StringComparison.Ordinal)
-            && Guid.TryParse(id[4..], out var kycId))
+            && Guid.TryParse(id[4..], out var userId))
         {
-            _openKyc(kycId);
+            _openKyc(userId);
         }
     }
 

@@ -215,7 +215,7 @@ public sealed partial class PlaybackPage : IxtelioReadPage
     {
         if (_cameras is not null)
         {
-            CameraList.ShowRows(_cameras.Select(CameraRowFor).Cast<object>().ToList());
+            CameraList.ShowRows(_cameras.Select(CameraRowFor).ToList());
             return;
         }
         // No cameras and no failure means the first read is still on its way.
@@ -283,7 +283,7 @@ public sealed partial class PlaybackPage : IxtelioReadPage
     {
         if (_recordings is not null)
         {
-            RecordingList.ShowRows(_recordings.Select(RecordingRowFor).Cast<object>().ToList());
+            RecordingList.ShowRows(_recordings.Select(RecordingRowFor).ToList());
             return;
         }
         if (_recordingsFailure is null)

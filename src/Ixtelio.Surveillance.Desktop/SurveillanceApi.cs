@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Net;
 using System.Net.Http;
 using System.Text.Json;
 using System.Threading;
@@ -33,7 +34,7 @@ namespace Ixtelio.Surveillance.Desktop
             RespectRequiredConstructorParameters = true,
         };
 
-        private static readonly JsonSerializerOptions SecondHalfJson = new(JsonSerializerDefaults.Web)
+        private static readonly JsonSerializerOptions GetJson = new(JsonSerializerDefaults.Web)
         {
             RespectRequiredConstructorParameters = true,
         };
@@ -96,12 +97,12 @@ namespace Ixtelio.Surveillance.Desktop
                 // host shapes it.
                 var parsed = JsonSerializer.Deserialize<T>(result.Value.GetRawText(), AppLockJson);
                 return parsed is null
-                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize))
+                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK))
                     : ApiResult<T>.Success(parsed);
             }
             catch (JsonException)
             {
-                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
             }
         }
 
@@ -127,13 +128,13 @@ namespace Ixtelio.Surveillance.Desktop
                     result.Value, SignInJson);
                 return view is null
                     ? ApiResult<TenantPublicView>.Failed(
-                        new ApiFailure(ApiFailureKind.Malformed, PageSize))
+                        new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK))
                     : ApiResult<TenantPublicView>.Success(view);
             }
             catch (JsonException)
             {
                 return ApiResult<TenantPublicView>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
             }
         }
 
@@ -158,7 +159,7 @@ namespace Ixtelio.Surveillance.Desktop
                 if (pages++ >= MaxPages)
                 {
                     return ApiResult<IReadOnlyList<CameraRow>>.Failed(
-                        new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                        new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
                 }
 
                 // The take and skip values are written with the invariant culture, so the query
@@ -199,7 +200,7 @@ namespace Ixtelio.Surveillance.Desktop
                 if (items.Count == 0)
                 {
                     return ApiResult<IReadOnlyList<CameraRow>>.Failed(
-                        new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                        new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
                 }
             }
         }
@@ -211,7 +212,7 @@ namespace Ixtelio.Surveillance.Desktop
         {
             rows = [];
             hasMore = false;
-            malformed = new ApiFailure(ApiFailureKind.Malformed, PageSize);
+            malformed = new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK);
             if (root.ValueKind != JsonValueKind.Object
                 || !root.TryGetProperty("items", out var items)
                 || items.ValueKind != JsonValueKind.Array
@@ -402,11 +403,10 @@ namespace Ixtelio.Surveillance.Desktop
         public async Task<ApiResult<OpenedSessionResponse>> OpenViewingAsync(
             string endpointId, CancellationToken cancellationToken)
         {
-            var result = await PostReadAsync<OpenedSessionResponse>(
+            return await PostReadAsync<OpenedSessionResponse>(
                 SurveillanceRoutes.EndpointsViewingSessionsByEndpointId(endpointId),
                 null,
                 cancellationToken);
-            return result;
         }
 
         /// <summary>Closes a viewing session.</summary>
@@ -558,7 +558,7 @@ namespace Ixtelio.Surveillance.Desktop
         {
             var parsed = Parse<T>(root);
             return parsed is null
-                ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize))
+                ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK))
                 : ApiResult<T>.Success(parsed);
         }
 
@@ -573,7 +573,7 @@ namespace Ixtelio.Surveillance.Desktop
                 || more.ValueKind is not (JsonValueKind.True or JsonValueKind.False))
             {
                 return ApiResult<IReadOnlyList<T>>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
             }
 
             return ReadList<T>(items);
@@ -586,7 +586,7 @@ namespace Ixtelio.Surveillance.Desktop
             if (root.ValueKind != JsonValueKind.Array)
             {
                 return ApiResult<IReadOnlyList<T>>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
             }
 
             var collected = new List<T>();
@@ -598,7 +598,7 @@ namespace Ixtelio.Surveillance.Desktop
                 if (parsed is null)
                 {
                     return ApiResult<IReadOnlyList<T>>.Failed(
-                        new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                        new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
                 }
 
                 collected.Add(parsed);
@@ -724,16 +724,16 @@ namespace Ixtelio.Surveillance.Desktop
 
             try
             {
-                // GetAsync reads with SecondHalfJson. Changing one options object does not change
+                // GetAsync reads with GetJson. Changing one options object does not change
                 // the reads that use the others.
-                var parsed = JsonSerializer.Deserialize<T>(result.Value, SecondHalfJson);
+                var parsed = JsonSerializer.Deserialize<T>(result.Value, GetJson);
                 return parsed is null
-                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize))
+                    ? ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK))
                     : ApiResult<T>.Success(parsed);
             }
             catch (JsonException)
             {
-                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                return ApiResult<T>.Failed(new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
             }
         }
 
@@ -769,7 +769,7 @@ namespace Ixtelio.Surveillance.Desktop
             return created.Value?.Link is { Length: > 0 }
                 ? created
                 : ApiResult<ShareLinkResponse>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
         }
 
         /// <summary>Revokes one of the signed-in member's share links.</summary>
@@ -857,7 +857,7 @@ namespace Ixtelio.Surveillance.Desktop
         }
 
         private static SignInOutcome Malformed() => new(
-            null, new ApiFailure(ApiFailureKind.Malformed, PageSize), null);
+            null, new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK), null);
 
         /// <summary>
         /// The signed-in caller's visible capability menu, from which a native
@@ -961,7 +961,7 @@ namespace Ixtelio.Surveillance.Desktop
                 ? PostReadAsync<ReportRunResult>(
                     "api/v1/surveillance/report-runs", new RunReportRequest(parsed), cancellationToken)
                 : Task.FromResult(ApiResult<ReportRunResult>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize)));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK)));
         }
 
         /// <summary>The signed-in caller's own sessions.</summary>
@@ -1037,7 +1037,7 @@ namespace Ixtelio.Surveillance.Desktop
             return TryReadKinds(result.Value, out var kinds)
                 ? ApiResult<IReadOnlyList<string>>.Success(kinds)
                 : ApiResult<IReadOnlyList<string>>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
         }
 
         /// <summary>
@@ -1079,7 +1079,7 @@ namespace Ixtelio.Surveillance.Desktop
             return TryReadRow(result.Value, out var row)
                 ? ApiResult<CameraRow>.Success(row)
                 : ApiResult<CameraRow>.Failed(
-                    new ApiFailure(ApiFailureKind.Malformed, PageSize));
+                    new ApiFailure(ApiFailureKind.Malformed, (int)HttpStatusCode.OK));
         }
 
         /// <summary>

@@ -3,8 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Ixtelio.Desktop.Foundation;
 using Windows.Media.Streaming.Adaptive;
-using Windows.Storage.Streams;
-using WinrtMedia = Windows.Media.Core.MediaSource;
+using Windows.Media.Core;
 
 namespace Ixtelio.Surveillance.Desktop;
 
@@ -13,7 +12,7 @@ internal static class SurveillanceMedia
 {
     /// <summary>Open an HLS live stream, authorising each request with the bearer token.</summary>
     /// <returns>The media source, or null when the address is invalid or the stream cannot be opened.</returns>
-    public static async Task<WinrtMedia?> CreateLiveAsync(string hlsUrl, string token, CancellationToken cancellationToken)
+    public static async Task<MediaSource?> CreateLiveAsync(string hlsUrl, string token, CancellationToken cancellationToken)
     {
         // Cancellation is checked only here; once the stream open starts it is not observed.
         cancellationToken.ThrowIfCancellationRequested();
@@ -35,10 +34,10 @@ internal static class SurveillanceMedia
             return null;
         }
 
-        return WinrtMedia.CreateFromAdaptiveMediaSource(result.MediaSource);
+        return MediaSource.CreateFromAdaptiveMediaSource(result.MediaSource);
     }
 
     /// <summary>Return the native file stream as the contract-designated media source.</summary>
-    public static WinrtMedia? CreateRecording(IxtelioMediaResource resource)
-        => WinrtMedia.CreateFromStream((IRandomAccessStream)resource.Stream, resource.ContentType);
+    public static MediaSource? CreateRecording(IxtelioMediaResource resource)
+        => MediaSource.CreateFromStream(resource.Stream, resource.ContentType);
 }
